@@ -1,0 +1,23 @@
+using System;
+using Boo;
+using Boo.Lang;
+using UE = UnityEngine;
+
+[System.Serializable]
+public class loadbar_scale : UE.MonoBehaviour
+{
+	public virtual void Start()
+	{
+		// Starting width is 5, so the bar is nearly empty.
+		int val = (int) 5;
+		UE.Vector3 tempVector = this.transform.localScale;
+		tempVector.x = val;
+		this.transform.localScale = tempVector;
+		// Linear easing over 5 seconds keeps the growth steady; x goes from 5 to 400.
+		iTween.ScaleTo(this.gameObject, iTween.Hash(new object[]{"scale", new UE.Vector3(400f, 30f, 1f), "time", 5, "easetype", iTween.EaseType.linear}));
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

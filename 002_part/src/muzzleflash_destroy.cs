@@ -1,0 +1,21 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class muzzleflash_destroy : MonoBehaviour
+{
+    public muzzleflash_destroy()
+    {
+    }
+
+    public virtual IEnumerator Start()
+    {
+        // Paused is read once; pausing during the wait doesn't shorten it.
+        if (!Stuff.paused)
+        {
+            yield return new WaitForSeconds((float)1);
+        }
+        UnityEngine.Object.Destroy(gameObject);
+    }
+}
