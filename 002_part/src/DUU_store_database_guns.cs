@@ -186,6 +186,7 @@ public class DUU_store_database_guns : MonoBehaviour
         Stuff.item_name = title.text;
         picture.spriteName = itemDB.sprite[gun_ID];
         Stuff.selected_item = itemDB.hgc[gun_ID];
+        Stuff.store_category = "guns";
         // IDs below 27 are guns and get the accuracy, clip and reload bars. Melee items hide those
         // bars. The same boundary is kept in melee_ID, so the two values must stay equal.
         if ((gun_ID < 27))

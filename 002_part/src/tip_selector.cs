@@ -23,13 +23,13 @@ public class tip_selector : MonoBehaviour
 
     public tip_selector()
     {
-        general_tips = new string[6];
+        general_tips = new string[8];
         reminders = new string[6];
         attack_tips = new string[2];
         survive_tips = new string[1];
         gather_tips = new string[2];
         rescue_tips = new string[3];
-        sniper_tips = new string[2];
+        sniper_tips = new string[3];
         boss_tips = new string[1];
     }
 
