@@ -30,7 +30,9 @@ public abstract class Scene : IDisposable
     /// <summary>Forgets all static state, as a new process would: the game's state, the bridge, the prefs in memory.</summary>
     protected static void NewProcess()
     {
-        typeof(Stuff).TypeInitializer.Invoke(null, null);
+        foreach (var field in typeof(Stuff).GetFields(BindingFlags.Public | BindingFlags.Static))
+            field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+        typeof(Stuff).GetMethod("NewGame", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         typeof(Evledex4Unity).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Engine.Reset();
     }

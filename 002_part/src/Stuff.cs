@@ -7,24 +7,24 @@ public static class Stuff
 {
 	// Money: mg_player_array[10] with mg_bin_array[4] = (money + 1283) * 9 and mg_bin_array[5] = money * 7 + 15987.
 	// Gold: mg_player_array[11] with mg_bin_array[7] = (gold + 1457) * 6 and mg_bin_array[10] = gold * 13 + 2763.
-	public static int[] mg_player_array = new int[17];
-	public static int[] mg_bin_array = { 0, 0, 0, 0, 1283 * 9, 15987, 0, 1457 * 6, 0, 0, 2763 };
+	public static int[] mg_player_array;
+	public static int[] mg_bin_array;
 	// XP is equip[1] / 3 - 1287; kills are equip[55] (17n + 48), [56] headshots (23n + 19),
 	// [57] boss kills (37n + 63) and [54] melee kills (12n + 93).
-	public static int[] equip = NewEquip();
-	public static string[] items_list = new string[75];
-	public static string[] items_check = new string[75];
-	public static int[] weapon_ammo = new int[27];
-	public static string[] weapons_equipped = { "000", "000" };
-	public static string[] locked_slots = new string[9];
-	public static int[] tech_inv = new int[2];
-	public static string[] tech_slot_equipped = new string[8];
-	public static int[] current_missions_infinite = new int[7];
+	public static int[] equip;
+	public static string[] items_list;
+	public static string[] items_check;
+	public static int[] weapon_ammo;
+	public static string[] weapons_equipped;
+	public static string[] locked_slots;
+	public static int[] tech_inv;
+	public static string[] tech_slot_equipped;
+	public static int[] current_missions_infinite;
 
 	public static string armor_equipped;
 	public static string helmet_equipped;
 	public static string shoes_equipped;
-	public static int player_level = 1;
+	public static int player_level;
 	public static int boss_mission_count;
 
 	// Store
@@ -80,7 +80,7 @@ public static class Stuff
 	public static bool out_of_ammo;
 	public static bool auto_buyammo;
 	public static float adjusted_player_speed;
-	public static float volume_voice = 1;
+	public static float volume_voice;
 	public static bool radio_busy;
 	public static bool new_subtitle;
 	public static bool enemy_approaching;
@@ -110,22 +110,43 @@ public static class Stuff
 	public static int ad_view_count;
 
 	// Debug readouts
-	public static string debug = "";
+	public static string debug;
 	public static int debug_add_xp;
 	public static int xp_before_check;
 	public static int show_ad_counter;
 	public static int video_ad_rating;
 	public static int videoad_shown_count;
-	public static string chartboost_debug = "";
+	public static string chartboost_debug;
 
-	static int[] NewEquip()
+	static Stuff()
 	{
-		int[] e = new int[60];
-		e[1] = 1287 * 3;
-		e[54] = 93;
-		e[55] = 48;
-		e[56] = 19;
-		e[57] = 63;
-		return e;
+		NewGame();
+	}
+
+	/// <summary>
+	/// A new game's state; every field not set here starts empty.
+	/// </summary>
+	static void NewGame()
+	{
+		mg_player_array = new int[17];
+		mg_bin_array = new int[] { 0, 0, 0, 0, 1283 * 9, 15987, 0, 1457 * 6, 0, 0, 2763 };
+		equip = new int[60];
+		items_list = new string[75];
+		items_check = new string[75];
+		weapon_ammo = new int[27];
+		weapons_equipped = new[] { "000", "000" };
+		locked_slots = new string[9];
+		tech_inv = new int[2];
+		tech_slot_equipped = new string[8];
+		current_missions_infinite = new int[7];
+		player_level = 1;
+		volume_voice = 1;
+		debug = "";
+		chartboost_debug = "";
+		equip[1] = 1287 * 3;
+		equip[54] = 93;
+		equip[55] = 48;
+		equip[56] = 19;
+		equip[57] = 63;
 	}
 }
