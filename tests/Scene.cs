@@ -33,7 +33,8 @@ public abstract class Scene : IDisposable
         foreach (var field in typeof(Stuff).GetFields(BindingFlags.Public | BindingFlags.Static))
             field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
         typeof(Stuff).GetMethod("NewGame", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        typeof(Evledex4Unity).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        foreach (var type in new[] { typeof(Evledex4Unity), typeof(AdVedioCallBack), typeof(AdPayCallback) })
+            type.GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Engine.Reset();
     }
 
