@@ -202,7 +202,7 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)m.Invoke(this, value == null ? null : new[] { value }));
         }
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
-            Engine.invokes.Add(new Engine.Repeat { owner = this, method = Engine.Method(GetType(), methodName, 0), due = Time.time + time, rate = repeatRate });
+            Engine.invokes.Add(new Engine.Repeat { owner = this, method = Engine.Method(GetType(), methodName, 0), due = Engine.clock + time, rate = repeatRate });
     }
 
     public class Transform : Component, IEnumerable
@@ -253,7 +253,7 @@ namespace UnityEngine
     }
 
     public class YieldInstruction { }
-    public sealed class Coroutine : YieldInstruction { internal IEnumerator routine; internal MonoBehaviour owner; internal float resumeAt; internal int resumeFrame; internal bool done; }
+    public sealed class Coroutine : YieldInstruction { internal IEnumerator routine; internal MonoBehaviour owner; internal double resumeAt; internal int resumeFrame; internal bool done; }
     public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 
     /// <summary>The host's part: it advances frames, delivers touches and queued messages.</summary>
@@ -264,18 +264,22 @@ namespace UnityEngine
         internal static readonly List<Repeat> invokes = new List<Repeat>();
         static readonly List<Action> nextFrame = new List<Action>();
         static int frame;
+        /// <summary>Scaled and unscaled time, kept in double so that many small frames add up exactly enough.</summary>
+        internal static double clock, realClock;
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-        internal sealed class Repeat { public MonoBehaviour owner; public MethodInfo method; public float due, rate; }
+        internal sealed class Repeat { public MonoBehaviour owner; public MethodInfo method; public double due, rate; }
 
         /// <summary>Advances one frame by the given seconds: queued messages, Start, Update, due invokes and
         /// coroutines. The touches are held down (phase Began) during this frame only.</summary>
         public static void Frame(float seconds, params Vector2[] touches)
         {
             frame++;
-            Time.realtimeSinceStartup += seconds;
+            realClock += seconds;
+            Time.realtimeSinceStartup = (float)realClock;
             Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
+            clock += Time.deltaTime;
+            Time.time = (float)clock;
             Input.touches = touches.Select(p => new Touch { phase = TouchPhase.Began, position = p }).ToArray();
             var messages = nextFrame.ToList();
             nextFrame.Clear();
@@ -289,14 +293,14 @@ namespace UnityEngine
             foreach (var b in Live().Where(b => b.started).ToList())
                 if (b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) Call(b, "Update");
             foreach (var r in invokes.ToList())
-                while (r.owner && r.owner.gameObject.activeInHierarchy && invokes.Contains(r) && r.due <= Time.time)
+                while (r.owner && r.owner.gameObject.activeInHierarchy && invokes.Contains(r) && r.due <= clock)
                 {
-                    r.due = r.rate > 0 ? r.due + r.rate : float.MaxValue;
+                    r.due = r.rate > 0 ? r.due + r.rate : double.MaxValue;
                     r.method.Invoke(r.owner, null);
                 }
             invokes.RemoveAll(r => !r.owner);
             foreach (var c in routines.ToList())
-                if (!c.done && c.resumeAt <= Time.time && c.resumeFrame <= frame) Step(c);
+                if (!c.done && c.resumeAt <= clock && c.resumeFrame <= frame) Step(c);
             routines.RemoveAll(c => c.done || !c.owner || !c.owner.gameObject.activeInHierarchy);
             Input.touches = new Touch[0];
         }
@@ -309,7 +313,7 @@ namespace UnityEngine
         {
             foreach (var go in objects.ToList()) go.DestroyTree();
             routines.Clear(); invokes.Clear(); nextFrame.Clear();
-            Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0; Time.timeScale = 1;
+            clock = realClock = 0; Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0; Time.timeScale = 1;
             Application.loadedLevelName = null;
             PlayerPrefs.Unload();
         }
@@ -327,7 +331,7 @@ namespace UnityEngine
         static void Step(Coroutine c)
         {
             if (!c.routine.MoveNext()) { c.done = true; return; }
-            c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : Time.time;
+            c.resumeAt = c.routine.Current is WaitForSeconds w ? clock + w.seconds : clock;
             c.resumeFrame = frame + 1;
         }
 
