@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One pack in the packs panel. A paid purchase of the pack records its item (pack_item) in
-/// PlayerPrefs as 1; the pack then shows as owned instead of buyable.
+/// One pack in the packs panel. It shows as owned when PlayerPrefs holds 1 under its item
+/// (pack_item), the record that a paid purchase's callback keeps; otherwise as buyable.
 /// </summary>
 [System.Serializable]
 public class button_buypack_owned : MonoBehaviour
