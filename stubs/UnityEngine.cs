@@ -205,7 +205,7 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Repeat { owner = this, method = Engine.Method(GetType(), methodName, 0), due = Engine.clock + time, rate = repeatRate });
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -234,10 +234,6 @@ namespace UnityEngine
             get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
             set => localPosition = parentTransform == null ? value : value - parentTransform.position;
         }
-
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         /// <summary>Finds a child, active or not, by name or by a path of child names.</summary>
         public Transform Find(string path)
