@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -105,18 +106,26 @@ public class MissionTests : Scene
             var click = label.GetComponent<AudioSource>() ?? label.AddComponent<AudioSource>();
             click.clip = AudioClip.Create("click", 100, 1, 1000, false);
             var button = Make<UIButtonScale>(Hud + "Button_buy_ammo");
-            if (tutorial) label.AddComponent<radio_outofammo_Tutorial>().buyammo_scale = button;
-            else label.AddComponent<radio_outofammo>().buyammo_scale = button;
-            var buyer = tutorial ? button.gameObject.AddComponent<buy_ammo_ingame_Tutorial>() : button.gameObject.AddComponent<buy_ammo_ingame>();
-            foreach (var c in label.GetComponents<MonoBehaviour>()) c.GetType().GetField("buyammo_script")?.SetValue(c, buyer);
+            Func<int> clicks;
+            if (tutorial)
+            {
+                var radio = label.AddComponent<radio_outofammo_Tutorial>();
+                (radio.buyammo_scale, radio.buyammo_script) = (button, button.gameObject.AddComponent<buy_ammo_ingame_Tutorial>());
+                clicks = () => radio.click_played_count;
+            }
+            else
+            {
+                var radio = label.AddComponent<radio_outofammo>();
+                (radio.buyammo_scale, radio.buyammo_script) = (button, button.gameObject.AddComponent<buy_ammo_ingame>());
+                clicks = () => radio.click_played_count;
+            }
 
             Frames(40);
             Assert.False(Stuff.out_of_ammo);
             Frames(2);
             Assert.True(Stuff.out_of_ammo);
             Frames(20);
-            var radio = label.GetComponents<MonoBehaviour>().First(c => c.GetType().Name.StartsWith("radio_outofammo"));
-            Assert.Equal(4, radio.GetType().GetField("click_played_count").GetValue(radio));
+            Assert.Equal(4, clicks());
 
             Stuff.auto_buyammo = true;
             Frames(3);

@@ -18,7 +18,6 @@ public abstract class Scene : IDisposable
     protected Scene()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
-        Engine.Reset();
         NewProcess();
         UnityEngine.Random.InitState(7);
         com.sdkcallsep.UnityCallOnline.Asked.Clear();
