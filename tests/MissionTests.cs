@@ -171,7 +171,7 @@ public class MissionTests : Scene
         SetMoney(50, 3);
         Frames(1);
         Assert.False(earn.money_background.animation.isPlaying || earn.audio.isPlaying);
-        SetMoney(120, 3);
+        SetMoney(80, 3);
         Frames(1);
         Assert.True(earn.money_background.animation.isPlaying && earn.audio.isPlaying);
 

@@ -20,19 +20,22 @@ public class money_gold_earn_animator : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// Only a rise counts; a fall is ignored and current_money keeps the higher value.
+		// Only a rise counts; a fall sets off nothing but lowers the stored total, so the next
+		// earning is measured from what was left.
 		if (Stuff.mg_player_array[10] > current_money)
 		{
 			current_money = Stuff.mg_player_array[10];
 			money_background.animation.Play();
 			PlaySound();
 		}
+		else current_money = Stuff.mg_player_array[10];
 		if (Stuff.mg_player_array[11] > current_gold)
 		{
 			current_gold = Stuff.mg_player_array[11];
 			money_background.animation.Play();
 			PlaySound();
 		}
+		else current_gold = Stuff.mg_player_array[11];
 	}
 	
 	public virtual void PlaySound()
