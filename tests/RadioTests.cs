@@ -123,6 +123,29 @@ public class RadioTests : Scene
     }
 
     [Fact]
+    public void KillReportsGoOnAfterAHeadshotReportOrADroppedHeadshotPraise()
+    {
+        var radio = Radio("CLEAR", "SNIPER");
+        Frames(50);
+        Stuff.total_enemies = 20;
+        (Stuff.level_kills, Stuff.level_headshots, Stuff.level_infantry_kills) = (6, 1, 1);
+        Frames(1);
+        Assert.Equal(("Don't stop now!", "status0"), (Subtitle, Playing(radio)));
+        Frames(30);
+        (Stuff.level_kills, Stuff.level_infantry_kills) = (11, 2);
+        Frames(1);
+        Assert.Equal(("Halfway there!", "status1"), (Subtitle, Playing(radio)));
+        Frames(30);
+        Stuff.radio_busy = true;
+        (Stuff.level_kills, Stuff.level_headshots, Stuff.level_infantry_kills) = (12, 2, 3);
+        Frames(30);
+        Stuff.radio_busy = false;
+        (Stuff.level_kills, Stuff.level_infantry_kills) = (15, 4);
+        Frames(11);
+        Assert.Equal(("Five more!", "status2"), (Subtitle, Playing(radio)));
+    }
+
+    [Fact]
     public void PraiseDroppedWhileTheRadioIsBusyIsNotQueued()
     {
         var radio = Radio("CLEAR", "SNIPER");

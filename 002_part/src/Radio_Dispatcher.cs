@@ -242,7 +242,8 @@ public class Radio_Dispatcher : MonoBehaviour {
 		next_kill_report_status = false;
 		}
 		// A headshot is handled before an ordinary kill, and was_headshot keeps the infantry
-		// branch from also praising the same kill until SayPraise clears it.
+		// branch from also praising the same kill until its status report starts or SayPraise
+		// has run, spoken or dropped.
 		if(Stuff.level_headshots > current_headshots && Stuff.mission_complete == false && Stuff.mission_failed == false){
 			if(audio.isPlaying == false){
 			current_headshots = Stuff.level_headshots;
@@ -252,6 +253,7 @@ public class Radio_Dispatcher : MonoBehaviour {
 			// total_enemies 20, integer division gives thresholds above 5 and above 10 kills.
 			if(Stuff.level_kills > Stuff.total_enemies/4 && status_steps == 0 && Stuff.mission_type != "DEFEND"){
 				next_kill_report_status = true;
+				was_headshot = false;
 				status_steps = 1;
 				audio.clip = status[0];
 				subtitle.text = Language.Get("SUBTITLE_STATUS_DONTSTOP");
@@ -259,6 +261,7 @@ public class Radio_Dispatcher : MonoBehaviour {
 				audio.Play();
 			} else if(Stuff.level_kills > Stuff.total_enemies/2 && status_steps == 1 && Stuff.mission_type != "DEFEND"){
 				next_kill_report_status = true;
+				was_headshot = false;
 				status_steps = 2;
 				audio.clip = status[1];
 				subtitle.text = Language.Get("SUBTITLE_STATUS_HALFWAY");
@@ -707,7 +710,8 @@ public class Radio_Dispatcher : MonoBehaviour {
 	}
 	/// <summary>
 	/// The clip and subtitle are chosen by the caller beforehand. After a one-second delay, every
-	/// condition is checked again, and the praise is dropped rather than queued if any one fails.
+	/// condition is checked again, and the praise is dropped rather than queued if any one fails;
+	/// either way a headshot's hold on the infantry branch ends here.
 	/// </summary>
 	public IEnumerator SayPraise(){
 		yield return new WaitForSeconds(1);
@@ -715,8 +719,8 @@ public class Radio_Dispatcher : MonoBehaviour {
 			audio.Play();
 			subtitle.text = praise_subtitle;
 			Stuff.new_subtitle = true;
-			was_headshot = false;
 		}
+		was_headshot = false;
 	}
 	public IEnumerator TakeaBreath(){
 		yield return new WaitForSeconds(1.5f);
