@@ -385,7 +385,7 @@ public class Radio_Dispatcher : MonoBehaviour {
 		}
 		// The failure line for a player death waits until the soldier-down line has taken the
 		// radio; mission_failed_intro_played keeps it to one run.
-		if(Stuff.mission_failed == true && Stuff.mission_complete == false && mission_failed_intro_played == false && player.health <= 0){
+		if(Stuff.mission_failed == true && Stuff.mission_complete == false && mission_failed_intro_played == false && player.health <= 0 && soldier_down_played == true){
 			mission_failed_intro_played = true;
 			Stuff.radio_busy = true;
 			StartCoroutine("SayMissionFailed");
