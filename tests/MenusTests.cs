@@ -124,11 +124,8 @@ public class MenusTests : Scene
         Assert.Equal(("100", "20"), (money.text, gold.text));
 
         Click(Make<debug_addmoney>(Anchor + "Debug/addmoney"));
-        Assert.Equal(7100, Money);
         Frames(1);
-        Assert.Equal((100, 20, "", 25), (Money, Gold, money.text, Stuff.tech_inv[0]));
-        Frames(1);
-        Assert.Equal(("100", "20"), (money.text, gold.text));
+        Assert.Equal((7100, 7020, "7100", "7020", 25), (Money, Gold, money.text, gold.text, Stuff.tech_inv[0]));
 
         Stuff.mg_bin_array[5] += 70;
         Stuff.mg_bin_array[10] += 13;
