@@ -108,7 +108,7 @@ public class tip_selector : MonoBehaviour
         general_tips[6] = Language.Get("TIP_GENERAL_6");
         general_tips[7] = Language.Get("TIP_GENERAL_7");
         reminders[0] = Language.Get("TIP_REMINDER_0");
-        reminders[1] = Language.Get("TIP_REMINDER_0");
+        reminders[1] = Language.Get("TIP_REMINDER_1");
         reminders[2] = Language.Get("TIP_REMINDER_2");
         reminders[3] = Language.Get("TIP_REMINDER_3");
         reminders[4] = Language.Get("TIPS_LOW_4");
