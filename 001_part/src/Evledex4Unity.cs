@@ -178,7 +178,7 @@ public class Evledex4Unity
     public long getFakeServerTime()
     {
         DateTime dt = new DateTime(1970, 1, 1); //1970-1-1是Unix的基准时间  
-        return (DateTime.Now.Ticks - dt.Ticks) / 10000000;
+        return (DateTime.UtcNow.Ticks - dt.Ticks) / 10000000;
     }
 
 
