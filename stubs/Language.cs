@@ -1,5 +1,5 @@
 // Replacement for the localization package: Language.Get returns the text of a key from the project's
-// own English sheet (002_part/src/English.txt, one "KEY=text" line per key, "\n" for a line break).
+// own English sheet (Game/English.txt, one "KEY=text" line per key, "\n" for a line break).
 using System.Collections.Generic;
 using System.IO;
 
