@@ -1,7 +1,4 @@
 using System;
-using Boo;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UE = UnityEngine;
 
 [System.Serializable]

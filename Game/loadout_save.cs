@@ -1,6 +1,4 @@
 using System;
-using Boo;
-using Boo.Lang;
 using UE = UnityEngine;
 
 [System.Serializable]

@@ -1,5 +1,4 @@
 using System;
-using ex2D;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

@@ -1,5 +1,4 @@
 using System;
-using ex2D;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -47,13 +46,13 @@ public class tip_selector : MonoBehaviour
 
     public virtual void Select_GeneralTip()
     {
-        selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(general_tips));
+        selection = UnityEngine.Random.Range(0, general_tips.Length);
         text.text = string.Empty + general_tips[selection];
     }
 
     public virtual void Select_Reminders()
     {
-        selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(reminders));
+        selection = UnityEngine.Random.Range(0, reminders.Length);
         text.text = string.Empty + reminders[selection];
     }
 
@@ -63,33 +62,33 @@ public class tip_selector : MonoBehaviour
         var mission_type = Stuff.mission_type;
         if (mission_type == "ATTACK")
         {
-            selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(attack_tips));
+            selection = UnityEngine.Random.Range(0, attack_tips.Length);
             text.text = string.Empty + attack_tips[selection];
         }
         else if (mission_type == "SURVIVE")
         {
-            selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(survive_tips));
+            selection = UnityEngine.Random.Range(0, survive_tips.Length);
             text.text = string.Empty + survive_tips[selection];
         }
         else if (mission_type == "GATHER")
         {
-            selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(gather_tips));
+            selection = UnityEngine.Random.Range(0, gather_tips.Length);
             text.text = string.Empty + gather_tips[selection];
         }
         else if (mission_type == "RESCUE")
         {
-            selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(rescue_tips));
+            selection = UnityEngine.Random.Range(0, rescue_tips.Length);
             text.text = string.Empty + rescue_tips[selection];
         }
         else if (mission_type == "DEFEND") Select_GeneralTip();
         else if (mission_type == "SNIPER")
         {
-            selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(sniper_tips));
+            selection = UnityEngine.Random.Range(0, sniper_tips.Length);
             text.text = string.Empty + sniper_tips[selection];
         }
         else if (mission_type == "BOSS")
         {
-            selection = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(boss_tips));
+            selection = UnityEngine.Random.Range(0, boss_tips.Length);
             text.text = string.Empty + boss_tips[selection];
         }
     }
