@@ -80,30 +80,30 @@ public class DUU_store_database_guns : MonoBehaviour
     {
         // Every reference is looked up by its full scene path, so renaming or moving any node in
         // the hierarchy leaves a null here. The first use of that null then throws.
-        title = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Label_title").GetComponent(typeof(UILabel)) as UILabel;
-        description_guns = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/Label_description").GetComponent(typeof(UILabel)) as UILabel;
-        picture = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/weapon_image").GetComponent(typeof(UISprite)) as UISprite;
+        title = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Label_title").GetComponent<UILabel>();
+        description_guns = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/Label_description").GetComponent<UILabel>();
+        picture = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/weapon_image").GetComponent<UISprite>();
         picturetrans = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/weapon_image");
         buybutton = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_buy");
-        buybutton_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_buy/Label").GetComponent(typeof(UILabel)) as UILabel;
-        buybutton_label = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_buy/Label_buy").GetComponent(typeof(UILabel)) as UILabel;
+        buybutton_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_buy/Label").GetComponent<UILabel>();
+        buybutton_label = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_buy/Label_buy").GetComponent<UILabel>();
         buyammo = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/Button_buy_ammo");
-        buyammo_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/Button_buy_ammo/Label_price").GetComponent(typeof(UILabel)) as UILabel;
+        buyammo_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/Button_buy_ammo/Label_price").GetComponent<UILabel>();
         maxed_out = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_maxed");
         locked_button = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_locked");
-        lockedbutton_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_locked/Label_locked").GetComponent(typeof(UILabel)) as UILabel;
-        lockedlevel_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_locked/Label_level").GetComponent(typeof(UILabel)) as UILabel;
+        lockedbutton_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_locked/Label_locked").GetComponent<UILabel>();
+        lockedlevel_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_locked/Label_level").GetComponent<UILabel>();
         padlock = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/padlock");
         gold_buy_button = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_gold_buy");
-        goldunlock_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_gold_buy/Label_buynow").GetComponent(typeof(UILabel)) as UILabel;
-        goldbutton_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_gold_buy/Label").GetComponent(typeof(UILabel)) as UILabel;
-        ammo_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/Label_ammo").GetComponent(typeof(UILabel)) as UILabel;
+        goldunlock_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_gold_buy/Label_buynow").GetComponent<UILabel>();
+        goldbutton_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Button_gold_buy/Label").GetComponent<UILabel>();
+        ammo_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/Label_ammo").GetComponent<UILabel>();
         star_level = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level");
-        star_0 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_0").GetComponent(typeof(UISprite)) as UISprite;
-        star_1 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_1").GetComponent(typeof(UISprite)) as UISprite;
-        star_2 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_2").GetComponent(typeof(UISprite)) as UISprite;
-        star_3 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_3").GetComponent(typeof(UISprite)) as UISprite;
-        star_4 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_4").GetComponent(typeof(UISprite)) as UISprite;
+        star_0 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_0").GetComponent<UISprite>();
+        star_1 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_1").GetComponent<UISprite>();
+        star_2 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_2").GetComponent<UISprite>();
+        star_3 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_3").GetComponent<UISprite>();
+        star_4 = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/Buttons/Star_level/star_4").GetComponent<UISprite>();
         bar_accuracy = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/bar_accuracy");
         bar_clip = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/bar_clip");
         bar_reloadspeed = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/gun_info/bar_reloadspeed");

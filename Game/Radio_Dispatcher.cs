@@ -90,10 +90,10 @@ public class Radio_Dispatcher : MonoBehaviour {
 	public string praise_subtitle;
 	
 	public void Awake(){
-		player = GameObject.Find("Player").GetComponent(typeof(PlayerHealth)) as PlayerHealth;
-		levelInit = GameObject.Find("INIT").GetComponent(typeof(level_INIT)) as level_INIT;
-		timer_ref = GameObject.Find("Timer").GetComponent(typeof(timer)) as timer;
-		subtitle = GameObject.Find("NGUI_root/Camera/Anchor/Panel/Subtitle").GetComponent(typeof(UILabel)) as UILabel;
+		player = GameObject.Find("Player").GetComponent<PlayerHealth>();
+		levelInit = GameObject.Find("INIT").GetComponent<level_INIT>();
+		timer_ref = GameObject.Find("Timer").GetComponent<timer>();
+		subtitle = GameObject.Find("NGUI_root/Camera/Anchor/Panel/Subtitle").GetComponent<UILabel>();
 	}
 	public void UpdateVolume(){
 		audio.volume = Stuff.volume_voice*1;

@@ -17,7 +17,7 @@ public class buy_yes_gun_ZO : MonoBehaviour
 {
 	if (!buy_screen_text)
 	{
-		buy_screen_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation/Label_text").GetComponent(typeof(UILabel)) as UILabel;
+		buy_screen_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation/Label_text").GetComponent<UILabel>();
 	}
 	if (Stuff.weapons_equipped[0] == null || Stuff.weapons_equipped[0] == string.Empty)
 	{

@@ -25,7 +25,7 @@ public class buy_yes_gun_gold_ZO : MonoBehaviour
     {
         if (!buy_screen_text)
         {
-            buy_screen_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation_gold/Label_text").GetComponent(typeof(UILabel)) as UILabel;
+            buy_screen_text = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation_gold/Label_text").GetComponent<UILabel>();
         }
     }
     /// <summary>

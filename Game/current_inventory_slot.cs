@@ -21,7 +21,7 @@ Stuff.inventory_slot = name;
 Stuff.inventory_button_clicked = true;
 // The sprite name is read before the Image is reset below, so PutBackInventory knows which
 // power-up was in the slot.
-sprite_name = ((UISprite)GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_loadout/"+Stuff.inventory_slot+"/Image").GetComponent(typeof(UISprite))).spriteName;
+sprite_name = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_loadout/"+Stuff.inventory_slot+"/Image").GetComponent<UISprite>().spriteName;
 switch(name){
 	case "Select Weapon 1":
 		transform.Find("Background_highlight").transform.localScale = new Vector2(400, 130);
@@ -44,23 +44,23 @@ switch(name){
 	case "Select Equip 1":
 		// Equip slots reset their count label to "x 0" in a dim colour.
 		transform.Find("Background_highlight").transform.localScale = new Vector2(175, 110);
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).text = "x 0";
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).color = new Color32(0, 0, 0, 200);
+		transform.Find("Label").GetComponent<UILabel>().text = "x 0";
+		transform.Find("Label").GetComponent<UILabel>().color = new Color32(0, 0, 0, 200);
 		break;
 	case "Select Equip 2":
 		transform.Find("Background_highlight").transform.localScale = new Vector2(175, 110);
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).text = "x 0";
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).color = new Color32(0, 0, 0, 200);
+		transform.Find("Label").GetComponent<UILabel>().text = "x 0";
+		transform.Find("Label").GetComponent<UILabel>().color = new Color32(0, 0, 0, 200);
 		break;
 	case "Select Equip 3":
 		transform.Find("Background_highlight").transform.localScale = new Vector2(175, 110);
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).text = "x 0";
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).color = new Color32(0, 0, 0, 200);
+		transform.Find("Label").GetComponent<UILabel>().text = "x 0";
+		transform.Find("Label").GetComponent<UILabel>().color = new Color32(0, 0, 0, 200);
 		break;
 	case "Select Equip 4":
 		transform.Find("Background_highlight").transform.localScale = new Vector2(175, 110);
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).text = "x 0";
-		((UILabel)transform.Find("Label").GetComponent(typeof(UILabel))).color = new Color32(0, 0, 0, 200);
+		transform.Find("Label").GetComponent<UILabel>().text = "x 0";
+		transform.Find("Label").GetComponent<UILabel>().color = new Color32(0, 0, 0, 200);
 		break;
 	case "Select NonStop":
 		transform.Find("Background_highlight").transform.localScale = new Vector2(220, 100);
@@ -96,8 +96,8 @@ switch(name){
 // Substring(0, 4) throws on any slot name shorter than 4 characters.
 switch(name.Substring(0, 4)){
 	case "Tech":
-		((UISprite)transform.Find("Image").GetComponent(typeof(UISprite))).spriteName = "lightning";
-		((UISprite)transform.Find("Image").GetComponent(typeof(UISprite))).color = new Color32(0, 0, 0, 100);
+		transform.Find("Image").GetComponent<UISprite>().spriteName = "lightning";
+		transform.Find("Image").GetComponent<UISprite>().color = new Color32(0, 0, 0, 100);
 		transform.Find("Image").transform.localScale = new Vector2(27, 70);
 		transform.Find("Image").transform.localPosition = new Vector3(0, 10, -2);
 		break;
@@ -106,13 +106,13 @@ switch(name.Substring(0, 4)){
 		// this.
 		switch(name.Substring(0, 8)){
 			case "Select W":
-				((UISprite)transform.Find("Image").GetComponent(typeof(UISprite))).spriteName = itemDB.sprite[1];
-				((UISprite)transform.Find("Image").GetComponent(typeof(UISprite))).color = new Color32(0, 0, 0, 50);
+				transform.Find("Image").GetComponent<UISprite>().spriteName = itemDB.sprite[1];
+				transform.Find("Image").GetComponent<UISprite>().color = new Color32(0, 0, 0, 50);
 				transform.Find("Image").transform.localScale = new Vector2(110, 73);
 				transform.Find("Image").transform.localEulerAngles = new Vector3(0, 0, 0);
 				break;
 			default:
-				((UISprite)transform.Find("Image").GetComponent(typeof(UISprite))).spriteName = "blank";
+				transform.Find("Image").GetComponent<UISprite>().spriteName = "blank";
 				transform.Find("Image").transform.localScale = new Vector2(0, 0);
 				transform.Find("Image").transform.localPosition = new Vector3(0, 0, -2);
 				break;

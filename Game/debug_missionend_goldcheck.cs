@@ -7,6 +7,6 @@ using UnityEngine;
 public class debug_missionend_goldcheck : MonoBehaviour {
 
 	public void Update () {
-		((UILabel)GetComponent(typeof(UILabel))).text = "gold check:  " + Stuff.mg_player_array[11] + ", "+ Stuff.mg_bin_array[7] + ", "+ Stuff.mg_bin_array[10];
+		GetComponent<UILabel>().text = "gold check:  " + Stuff.mg_player_array[11] + ", "+ Stuff.mg_bin_array[7] + ", "+ Stuff.mg_bin_array[10];
 	}
 }

@@ -8,6 +8,6 @@ public class debug_moneycheck : MonoBehaviour {
 	/// to.
 	/// </summary>
 	public void Update () {
-		((UILabel)GetComponent(typeof(UILabel))).text = ""+ Stuff.mg_player_array[10]+ ", "+ Stuff.mg_bin_array[4]+ ", "+ Stuff.mg_bin_array[5]+ " / "+ Stuff.mg_player_array[10]+ ", "+ (Stuff.mg_bin_array[4]/9-1283)+ ", "+ (Stuff.mg_bin_array[5]-15987)/7;
+		GetComponent<UILabel>().text = ""+ Stuff.mg_player_array[10]+ ", "+ Stuff.mg_bin_array[4]+ ", "+ Stuff.mg_bin_array[5]+ " / "+ Stuff.mg_player_array[10]+ ", "+ (Stuff.mg_bin_array[4]/9-1283)+ ", "+ (Stuff.mg_bin_array[5]-15987)/7;
 	}
 }

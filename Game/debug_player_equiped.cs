@@ -7,6 +7,6 @@ public class debug_player_equiped : MonoBehaviour {
 	/// Compact per-frame readout of the equipped gear.
 	/// </summary>
 	public void Update () {
-		((UILabel)GetComponent(typeof(UILabel))).text = "W1: "+ Stuff.weapons_equipped[0] +"  W2: "+ Stuff.weapons_equipped[1] +"A: "+ Stuff.armor_equipped +"H: "+ Stuff.helmet_equipped;
+		GetComponent<UILabel>().text = "W1: "+ Stuff.weapons_equipped[0] +"  W2: "+ Stuff.weapons_equipped[1] +"A: "+ Stuff.armor_equipped +"H: "+ Stuff.helmet_equipped;
 	}
 }

@@ -8,7 +8,7 @@ public class debug_player_inventory : MonoBehaviour {
 	/// least 8 entries.
 	/// </summary>
 	public void Update () {
-		((UILabel)GetComponent(typeof(UILabel))).text = "Stuff.weapons_equipped[0]\n"
+		GetComponent<UILabel>().text = "Stuff.weapons_equipped[0]\n"
 		+ Stuff.weapons_equipped[0] +"\n"+ "Stuff.weapons_equipped[1]\n"
 		+ Stuff.weapons_equipped[1] +"\n"+ "Stuff.armor_equipped\n"
 		+ Stuff.armor_equipped +"\n"+ "Stuff.helmet_equipped\n"

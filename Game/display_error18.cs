@@ -8,9 +8,9 @@ public class display_error18 : MonoBehaviour {
 		// be 12447 and bin[5] must be 16687. Division is integer, so bin[4] values 12447 to 12455
 		// all pass.
 		if (Stuff.mg_player_array[10]==Stuff.mg_bin_array[4]/9-1283 && Stuff.mg_player_array[10]==(Stuff.mg_bin_array[5]-15987)/7){
-			((UILabel)GetComponent(typeof(UILabel))).text = ""+ Stuff.mg_player_array[10];
+			GetComponent<UILabel>().text = ""+ Stuff.mg_player_array[10];
 		} else {
-			((UILabel)GetComponent(typeof(UILabel))).text = "";
+			GetComponent<UILabel>().text = "";
 			Stuff.mg_player_array[10]=1;
 			UnhckE();
 		}

@@ -7,9 +7,9 @@ public class display_hex128 : MonoBehaviour {
 		// Same rule for the second currency. For 100, bin[7] must be in 9342 to 9347 and bin[10]
 		// in 4063 to 4075.
 		if (Stuff.mg_player_array[11]==Stuff.mg_bin_array[7]/6-1457 && Stuff.mg_player_array[11]==(Stuff.mg_bin_array[10]-2763)/13){
-			((UILabel)GetComponent(typeof(UILabel))).text = ""+ Stuff.mg_player_array[11];
+			GetComponent<UILabel>().text = ""+ Stuff.mg_player_array[11];
 		} else {
-			((UILabel)GetComponent(typeof(UILabel))).text = "";
+			GetComponent<UILabel>().text = "";
 			Stuff.mg_player_array[11]=1;
 			UnhckE();
 		}

@@ -5,7 +5,7 @@ public class level_up_updater : MonoBehaviour {
 	public UILabel level;
 	
 	public void Start () {
-		level = transform.Find("Label_level").GetComponent(typeof(UILabel)) as UILabel;
+		level = transform.Find("Label_level").GetComponent<UILabel>();
 		level.text = "Level "+Stuff.player_level;
 		// Activates the panel for the current level and hides levels 2 to 20. Levels outside that
 		// range show no panel, and every level_i object must exist.

@@ -11,7 +11,7 @@ public class mission_end_nextbuttonReplay : UnityEngine.MonoBehaviour
 	{
 		// Expects a child named "Label" holding a UILabel; without it Find returns null and this
 		// line throws.
-		label_text = this.transform.Find("Label").GetComponent(typeof(UILabel)) as UILabel;
+		label_text = this.transform.Find("Label").GetComponent<UILabel>();
 	}
 	
 	public virtual void OnClick()

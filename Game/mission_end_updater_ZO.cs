@@ -46,9 +46,9 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
          Evledex4Unity.Instance.plusLog("mission_end_updater_ZO.Awake");
 		if ((UnityEngine.Object)UnityEngine.GameObject.Find("_SuperSpawner"))
 		{
-			zombiecount = (Zombie_Count)UnityEngine.GameObject.Find("_SuperSpawner").GetComponent(typeof(Zombie_Count));
+			zombiecount = UnityEngine.GameObject.Find("_SuperSpawner").GetComponent<Zombie_Count>();
 		}
-		playersetup = (player_setup)UnityEngine.GameObject.Find("INIT").GetComponent(typeof(player_setup));
+		playersetup = UnityEngine.GameObject.Find("INIT").GetComponent<player_setup>();
 	}
 	
 	/// <summary>

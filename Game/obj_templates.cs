@@ -18,7 +18,7 @@ public class buy_location_gold : MonoBehaviour
 		if (!buy_screen_text)
 			buy_screen_text =
 				GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation_gold/Label_text")
-					.GetComponent(typeof(UILabel)) as UILabel;
+					.GetComponent<UILabel>();
 	}
 
 	public virtual void OnClick()
@@ -155,7 +155,7 @@ public class buy_store_item : MonoBehaviour
 				database_store_guns =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_guns)) as DUU_store_database_guns;
+						.GetComponent<DUU_store_database_guns>();
 		}
 		else if (text == "Panel_store_armor")
 		{
@@ -163,7 +163,7 @@ public class buy_store_item : MonoBehaviour
 				database_store_armor =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_armor/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_armor)) as DUU_store_database_armor;
+						.GetComponent<DUU_store_database_armor>();
 		}
 
 		// A panel name other than guns or armour leaves the previous item's values in Stuff.
@@ -231,7 +231,7 @@ public class buy_store_item : MonoBehaviour
 				database_store_guns =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_guns)) as DUU_store_database_guns;
+						.GetComponent<DUU_store_database_guns>();
 		}
 		else if (text == "Panel_store_armor")
 		{
@@ -239,7 +239,7 @@ public class buy_store_item : MonoBehaviour
 				database_store_armor =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_armor/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_armor)) as DUU_store_database_armor;
+						.GetComponent<DUU_store_database_armor>();
 		}
 	}
 
@@ -252,19 +252,19 @@ public class buy_store_item : MonoBehaviour
 		if (!buy_screen_text)
 			buy_screen_text =
 				GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation/Label_text")
-					.GetComponent(typeof(UILabel)) as UILabel;
+					.GetComponent<UILabel>();
 
 		if (!database_store_guns)
 			database_store_guns =
 				GameObject.Find(
 					"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-					.GetComponent(typeof(DUU_store_database_guns)) as DUU_store_database_guns;
+					.GetComponent<DUU_store_database_guns>();
 
 		if (!database_store_armor)
 			database_store_armor =
 				GameObject.Find(
 					"UI_Root/Camera/Anchor/Window_Root/Panel_store_armor/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-					.GetComponent(typeof(DUU_store_database_armor)) as DUU_store_database_armor;
+					.GetComponent<DUU_store_database_armor>();
 	}
 
 	public GameObject buy_screen;
@@ -312,7 +312,7 @@ public class buy_store_item_gold : MonoBehaviour
 				database_store_guns =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_guns)) as DUU_store_database_guns;
+						.GetComponent<DUU_store_database_guns>();
 		}
 		else if (text == "Panel_store_armor")
 		{
@@ -320,7 +320,7 @@ public class buy_store_item_gold : MonoBehaviour
 				database_store_armor =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_armor/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_armor)) as DUU_store_database_armor;
+						.GetComponent<DUU_store_database_armor>();
 		}
 		else if (text == "Panel_store_equipment")
 		{
@@ -328,7 +328,7 @@ public class buy_store_item_gold : MonoBehaviour
 				database_store_equipment =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_equipment/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_equipment)) as DUU_store_database_equipment;
+						.GetComponent<DUU_store_database_equipment>();
 		}
 
 		var text2 = store_object.name;
@@ -400,7 +400,7 @@ public class buy_store_item_gold : MonoBehaviour
 				database_store_guns =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_guns)) as DUU_store_database_guns;
+						.GetComponent<DUU_store_database_guns>();
 		}
 		else if (text == "Panel_store_armor")
 		{
@@ -408,7 +408,7 @@ public class buy_store_item_gold : MonoBehaviour
 				database_store_armor =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_armor/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_armor)) as DUU_store_database_armor;
+						.GetComponent<DUU_store_database_armor>();
 		}
 		else if (text == "Panel_store_equipment")
 		{
@@ -416,7 +416,7 @@ public class buy_store_item_gold : MonoBehaviour
 				database_store_equipment =
 					GameObject.Find(
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_equipment/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
-						.GetComponent(typeof(DUU_store_database_equipment)) as DUU_store_database_equipment;
+						.GetComponent<DUU_store_database_equipment>();
 		}
 	}
 
@@ -425,7 +425,7 @@ public class buy_store_item_gold : MonoBehaviour
 		if (!buy_screen_text)
 			buy_screen_text =
 				GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation_gold/Label_text")
-					.GetComponent(typeof(UILabel)) as UILabel;
+					.GetComponent<UILabel>();
 	}
 
 	public GameObject buy_screen;
@@ -468,7 +468,7 @@ public class buy_yes_gun : MonoBehaviour
 		if (!buy_screen_text)
 			buy_screen_text =
 				GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buy_confirmation/Label_text")
-					.GetComponent(typeof(UILabel)) as UILabel;
+					.GetComponent<UILabel>();
 	}
 
 	public GameObject buy_screen;

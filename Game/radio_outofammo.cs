@@ -17,7 +17,7 @@ public class radio_outofammo : MonoBehaviour
     public virtual void Start()
     {
         // The label must sit on the same GameObject; CheckAmmo reads its text every poll.
-        label = (UILabel) GetComponent(typeof(UILabel));
+        label = GetComponent<UILabel>();
         // The first check waits 4 seconds, then repeats four times a second.
         InvokeRepeating("CheckAmmo", 4, 0.25f);
     }

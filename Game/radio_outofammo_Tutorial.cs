@@ -15,7 +15,7 @@ public class radio_outofammo_Tutorial : MonoBehaviour
 
     public virtual void Start()
     {
-        label = (UILabel) GetComponent(typeof(UILabel));
+        label = GetComponent<UILabel>();
         // The first check waits 4 seconds, then repeats every 0.25 seconds.
         InvokeRepeating("CheckAmmo", 4, 0.25f);
     }

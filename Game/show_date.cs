@@ -8,7 +8,7 @@ public class show_date : MonoBehaviour
     public string current_date;
     public UILabel date_label;
 
-    public virtual void Awake() => date_label = (UILabel) GetComponent(typeof(UILabel));
+    public virtual void Awake() => date_label = GetComponent<UILabel>();
 
     public virtual void Start()
     {

@@ -11,8 +11,8 @@ public class timer_reader : MonoBehaviour
     public virtual void Start()
     {
         // Needs a GameObject named "Timer" with a timer component in the scene.
-        timer_ref = (timer) GameObject.Find("Timer").GetComponent(typeof(timer));
-        label = (UILabel) GetComponent(typeof(UILabel));
+        timer_ref = GameObject.Find("Timer").GetComponent<timer>();
+        label = GetComponent<UILabel>();
     }
 
     public virtual void Update()

@@ -32,7 +32,7 @@ public class tip_selector : MonoBehaviour
         boss_tips = new string[1];
     }
 
-    public virtual void Awake() => text = (UILabel) GetComponent(typeof(UILabel));
+    public virtual void Awake() => text = GetComponent<UILabel>();
 
     public virtual void Start()
     {

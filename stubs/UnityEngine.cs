@@ -91,7 +91,6 @@ namespace UnityEngine
             return c;
         }
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
         /// <summary>This object's components and those of its active descendants.</summary>
@@ -169,7 +168,6 @@ namespace UnityEngine
         public Animation animation => gameObject.animation;
         internal bool awoken, started;
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() where T : class => gameObject.GetComponents<T>();
         public T[] GetComponentsInChildren<T>() where T : class => gameObject.GetComponentsInChildren<T>();
