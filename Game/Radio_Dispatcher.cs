@@ -96,7 +96,7 @@ public class Radio_Dispatcher : MonoBehaviour {
 		subtitle = GameObject.Find("NGUI_root/Camera/Anchor/Panel/Subtitle").GetComponent<UILabel>();
 	}
 	public void UpdateVolume(){
-		audio.volume = Stuff.volume_voice*1;
+		audio.volume = Stuff.volume_voice;
 	}
 	public void Start(){
 		InvokeRepeating("UpdateVolume", 0, 0.5f);

@@ -6,10 +6,9 @@ public class loadbar_scale : UE.MonoBehaviour
 {
 	public virtual void Start()
 	{
-		// Starting width is 5, so the bar is nearly empty.
-		int val = (int) 5;
 		UE.Vector3 tempVector = this.transform.localScale;
-		tempVector.x = val;
+		// Starting width is 5, so the bar is nearly empty.
+		tempVector.x = 5;
 		this.transform.localScale = tempVector;
 		// Linear easing over 5 seconds keeps the growth steady; x goes from 5 to 400.
 		iTween.ScaleTo(this.gameObject, iTween.Hash(new object[]{"scale", new UE.Vector3(400f, 30f, 1f), "time", 5, "easetype", iTween.EaseType.linear}));

@@ -44,7 +44,7 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 	public virtual void Awake()
 	{
          Evledex4Unity.Instance.plusLog("mission_end_updater_ZO.Awake");
-		if ((UnityEngine.Object)UnityEngine.GameObject.Find("_SuperSpawner"))
+		if (UnityEngine.GameObject.Find("_SuperSpawner"))
 		{
 			zombiecount = UnityEngine.GameObject.Find("_SuperSpawner").GetComponent<Zombie_Count>();
 		}
@@ -160,8 +160,8 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 			}
 			// The boost applies to earned money plus cash reward plus a flat 30, e.g. 100 + 50 +
 			// 30 = 180 at 0.5 gives a bonus of 90 and a total of 270.
-			this.bonus_money = (float)(Stuff.level_money_earned + Stuff.cash_reward + 30) * this.playersetup.moneyboost_percent;
-			this.bonus_xp = (float)((float)Stuff.level_xp + (float)Stuff.xp_reward * 0.6f + 50f) * this.playersetup.xp_boost_percent;
+			this.bonus_money = (Stuff.level_money_earned + Stuff.cash_reward + 30) * this.playersetup.moneyboost_percent;
+			this.bonus_xp = (Stuff.level_xp + Stuff.xp_reward * 0.6f + 50f) * this.playersetup.xp_boost_percent;
 			if (this.playersetup.moneyboost_percent > 0f)
 			{
 				this.money.text = string.Concat(new object[]
@@ -182,11 +182,11 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 			this.xp.text = string.Concat(new object[]
 			{
 				string.Empty,
-				UnityEngine.Mathf.RoundToInt(((float)Stuff.level_xp + (float)Stuff.xp_reward * 0.6f + 50f + this.bonus_xp) * 0.3f)
+				UnityEngine.Mathf.RoundToInt((Stuff.level_xp + Stuff.xp_reward * 0.6f + 50f + this.bonus_xp) * 0.3f)
 			});
 			// Shown and added XP is 30% of the sum, e.g. level_xp 100 and xp_reward 50 give (100 +
 			// 30 + 50) = 180; with no boost that is 54.
-			this.add_xp = UnityEngine.Mathf.RoundToInt(((float)Stuff.level_xp + (float)Stuff.xp_reward * 0.6f + 50f + this.bonus_xp) * 0.3f);
+			this.add_xp = UnityEngine.Mathf.RoundToInt((Stuff.level_xp + Stuff.xp_reward * 0.6f + 50f + this.bonus_xp) * 0.3f);
 		}
 		else if (Stuff.mission_failed)
 		{
@@ -204,15 +204,15 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 			}
 			else if (Stuff.level_money_earned > 0)
 			{
-				// Integer division happens before the cast, e.g. (45 + 30) / 2 = 37, not 37.5.
-				this.bonus_money = (float)((Stuff.level_money_earned + 30) / 2) * this.playersetup.moneyboost_percent;
-				this.bonus_xp = (float)(Stuff.level_xp + 50) * this.playersetup.xp_boost_percent;
+				// Integer division happens first, e.g. (45 + 30) / 2 = 37, not 37.5.
+				this.bonus_money = (Stuff.level_money_earned + 30) / 2 * this.playersetup.moneyboost_percent;
+				this.bonus_xp = (Stuff.level_xp + 50) * this.playersetup.xp_boost_percent;
 				if (this.playersetup.moneyboost_percent > 0f)
 				{
 					this.money.text = string.Concat(new object[]
 					{
 						string.Empty,
-						UnityEngine.Mathf.RoundToInt((float)((Stuff.level_money_earned + 30) / 2)),
+						UnityEngine.Mathf.RoundToInt((Stuff.level_money_earned + 30) / 2),
 						"+",
 						this.playersetup.moneyboost_percent * 100f,
 						"%"
@@ -222,14 +222,14 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 				{
 					this.money.text = string.Empty;
 				}
-				this.money_total.text = "= " + UnityEngine.Mathf.RoundToInt((float)((Stuff.level_money_earned + 30) / 2) + this.bonus_money);
-				this.add_money = UnityEngine.Mathf.RoundToInt((float)((Stuff.level_money_earned + 30) / 2) + this.bonus_money);
+				this.money_total.text = "= " + UnityEngine.Mathf.RoundToInt((Stuff.level_money_earned + 30) / 2 + this.bonus_money);
+				this.add_money = UnityEngine.Mathf.RoundToInt((Stuff.level_money_earned + 30) / 2 + this.bonus_money);
 				this.xp.text = string.Concat(new object[]
 				{
 					string.Empty,
-					UnityEngine.Mathf.RoundToInt(((float)Stuff.level_xp + 50f + this.bonus_xp) * 0.1f)
+					UnityEngine.Mathf.RoundToInt((Stuff.level_xp + 50f + this.bonus_xp) * 0.1f)
 				});
-				this.add_xp = UnityEngine.Mathf.RoundToInt(((float)Stuff.level_xp + 50f + this.bonus_xp) * 0.1f);
+				this.add_xp = UnityEngine.Mathf.RoundToInt((Stuff.level_xp + 50f + this.bonus_xp) * 0.1f);
 			}
 		}
 		Stuff.mg_player_array[2] = Stuff.mg_player_array[2] + Stuff.level_kills;

@@ -14,7 +14,7 @@ public class muzzleflash_destroy : MonoBehaviour
         // Paused is read once; pausing during the wait doesn't shorten it.
         if (!Stuff.paused)
         {
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
         }
         UnityEngine.Object.Destroy(gameObject);
     }
