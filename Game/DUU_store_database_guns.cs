@@ -206,26 +206,19 @@ public class DUU_store_database_guns : MonoBehaviour
             // Accuracy is inverted, so a smaller accuracy value gives a longer bar. For example,
             // an accuracy of 0.15 gives a scale of 28.888. A zero accuracy divides by zero and
             // gives an infinite scale.
-            float f_accu = 0.15f / itemDB.accuracy[gun_ID] * 28.888f;
-            SetScaleX(accuracy, f_accu);
-            float f_clip = itemDB.clipsize[gun_ID] * 1.4444f;
-            SetScaleX(clip, f_clip);
+            SetScaleX(accuracy, 0.15f / itemDB.accuracy[gun_ID] * 28.888f);
+            SetScaleX(clip, itemDB.clipsize[gun_ID] * 1.4444f);
             // Reload time is inverted in the same way. A reload of 8 gives a scale of 81.25, and
             // shorter reloads give longer bars.
-            float f_reloadspeed = 8f / itemDB.reloadspeed[gun_ID] * 81.25f;
-            SetScaleX(reloadspeed, f_reloadspeed);
+            SetScaleX(reloadspeed, 8f / itemDB.reloadspeed[gun_ID] * 81.25f);
             // Each _M background bar is 1.5 times its own bar, so the stat bar fills two thirds of
             // it.
-            float f_accu_M = accuracy.transform.localScale.x * 1.5f;
-            SetScaleX(accuracy_M, f_accu_M);
-            float f_clip_M = clip.transform.localScale.x * 1.5f;
-            SetScaleX(clip_M, f_clip_M);
-            float f_reloadspeed_M = reloadspeed.transform.localScale.x * 1.5f;
-            SetScaleX(reloadspeed_M, f_reloadspeed_M);
+            SetScaleX(accuracy_M, accuracy.transform.localScale.x * 1.5f);
+            SetScaleX(clip_M, clip.transform.localScale.x * 1.5f);
+            SetScaleX(reloadspeed_M, reloadspeed.transform.localScale.x * 1.5f);
             // This runs before range is rescaled below, so range_M follows the range bar's scale
             // from the previous call, not the one for this item.
-            float f_range_M = range.transform.localScale.x * 1.5f;
-            SetScaleX(range_M, f_range_M);
+            SetScaleX(range_M, range.transform.localScale.x * 1.5f);
         }
         else
         {
@@ -237,26 +230,18 @@ public class DUU_store_database_guns : MonoBehaviour
             label_reloadspeed.SetActiveRecursively(false);
             // For melee items range_M equals the previous range scale, with no 1.5 factor. It also
             // reads the scale before range is updated.
-            float f_range_M = range.transform.localScale.x;
-            SetScaleX(range_M, f_range_M);
+            SetScaleX(range_M, range.transform.localScale.x);
         }
-        float f_damage = itemDB.damage[gun_ID] * 0.82667f;
-        SetScaleX(damage, f_damage);
+        SetScaleX(damage, itemDB.damage[gun_ID] * 0.82667f);
         // Fire rate is inverted, so a shorter interval gives a longer bar. For example, a fire
         // rate of 1 gives a scale of 26.
-        float f_firerate = 1f / itemDB.firerate[gun_ID] * 26f;
-        SetScaleX(firerate, f_firerate);
-        float f_range = (itemDB.range[gun_ID]) * 2.1667f;
-        SetScaleX(range, f_range);
-        float f_weight = itemDB.weight[gun_ID] * 10f;
-        SetScaleX(weight, f_weight);
-        float f_damage_M = damage.transform.localScale.x * 1.5f;
-        SetScaleX(damage_M, f_damage_M);
-        float f_firerate_M = firerate.transform.localScale.x * 1.5f;
-        SetScaleX(firerate_M, f_firerate_M);
+        SetScaleX(firerate, 1f / itemDB.firerate[gun_ID] * 26f);
+        SetScaleX(range, (itemDB.range[gun_ID]) * 2.1667f);
+        SetScaleX(weight, itemDB.weight[gun_ID] * 10f);
+        SetScaleX(damage_M, damage.transform.localScale.x * 1.5f);
+        SetScaleX(firerate_M, firerate.transform.localScale.x * 1.5f);
         // The weight background is not widened, so the weight bar always fills it completely.
-        float f_weight_M = weight.transform.localScale.x;
-        SetScaleX(weight_M, f_weight_M);
+        SetScaleX(weight_M, weight.transform.localScale.x);
 
         //--- upgradelevel for getting goods with cash
         string item_level = Stuff.items_list[gun_ID];
@@ -304,21 +289,14 @@ public class DUU_store_database_guns : MonoBehaviour
                 }
                 // At s0 the _U upgrade overlays have a scale of 1, so they barely show behind the
                 // base bars.
-                float f_accu_U = 1;
-                SetScaleX(accuracy_U, f_accu_U);
-                float f_clip_U = 1;
-                SetScaleX(clip_U, f_clip_U);
-                float f_reloadspeed_U = 1;
-                SetScaleX(reloadspeed_U, f_reloadspeed_U);
+                SetScaleX(accuracy_U, 1);
+                SetScaleX(clip_U, 1);
+                SetScaleX(reloadspeed_U, 1);
             }
-            float f_damage_U = 1;
-            SetScaleX(damage_U, f_damage_U);
-            float f_firerate_U = 1;
-            SetScaleX(firerate_U, f_firerate_U);
-            float f_range_U = 1;
-            SetScaleX(range_U, f_range_U);
-            float f_weight_U = 1;
-            SetScaleX(weight_U, f_weight_U);
+            SetScaleX(damage_U, 1);
+            SetScaleX(firerate_U, 1);
+            SetScaleX(range_U, 1);
+            SetScaleX(weight_U, 1);
         }
         else if (item_level == "s1")
         {
@@ -357,23 +335,16 @@ public class DUU_store_database_guns : MonoBehaviour
                 // Each upgrade overlay is 1.1 times the base bar at s1, 1.2 at s2, up to 1.4 at
                 // s4, which shows the stat gained per level. This branch also sets range_U, and
                 // only for guns.
-                float f_accu_U = accuracy.transform.localScale.x * 1.1f;
-                SetScaleX(accuracy_U, f_accu_U);
-                float f_clip_U = clip.transform.localScale.x * 1.1f;
-                SetScaleX(clip_U, f_clip_U);
-                float f_reloadspeed_U = reloadspeed.transform.localScale.x * 1.1f;
-                SetScaleX(reloadspeed_U, f_reloadspeed_U);
-                float f_range_U = range.transform.localScale.x * 1.1f;
-                SetScaleX(range_U, f_range_U);
+                SetScaleX(accuracy_U, accuracy.transform.localScale.x * 1.1f);
+                SetScaleX(clip_U, clip.transform.localScale.x * 1.1f);
+                SetScaleX(reloadspeed_U, reloadspeed.transform.localScale.x * 1.1f);
+                SetScaleX(range_U, range.transform.localScale.x * 1.1f);
             }
-            float f_damage_U = damage.transform.localScale.x * 1.1f;
-            SetScaleX(damage_U, f_damage_U);
-            float f_firerate_U = firerate.transform.localScale.x * 1.1f;
-            SetScaleX(firerate_U, f_firerate_U);
+            SetScaleX(damage_U, damage.transform.localScale.x * 1.1f);
+            SetScaleX(firerate_U, firerate.transform.localScale.x * 1.1f);
             // Weight does not change with upgrades, so its overlay stays at 1 on every level up to
             // s4.
-            float f_weight_U = 1;
-            SetScaleX(weight_U, f_weight_U);
+            SetScaleX(weight_U, 1);
         }
         else if (item_level == "s2")
         {
@@ -408,21 +379,14 @@ public class DUU_store_database_guns : MonoBehaviour
                     buyammo.SetActiveRecursively(false);
                     ammo_text.text = string.Empty;
                 }
-                float f_accu_U = accuracy.transform.localScale.x * 1.2f;
-                SetScaleX(accuracy_U, f_accu_U);
-                float f_clip_U = clip.transform.localScale.x * 1.2f;
-                SetScaleX(clip_U, f_clip_U);
-                float f_reloadspeed_U = reloadspeed.transform.localScale.x * 1.2f;
-                SetScaleX(reloadspeed_U, f_reloadspeed_U);
-                float f_range_U = range.transform.localScale.x * 1.2f;
-                SetScaleX(range_U, f_range_U);
+                SetScaleX(accuracy_U, accuracy.transform.localScale.x * 1.2f);
+                SetScaleX(clip_U, clip.transform.localScale.x * 1.2f);
+                SetScaleX(reloadspeed_U, reloadspeed.transform.localScale.x * 1.2f);
+                SetScaleX(range_U, range.transform.localScale.x * 1.2f);
             }
-            float f_damage_U = damage.transform.localScale.x * 1.2f;
-            SetScaleX(damage_U, f_damage_U);
-            float f_firerate_U = firerate.transform.localScale.x * 1.2f;
-            SetScaleX(firerate_U, f_firerate_U);
-            float f_weight_U = 1;
-            SetScaleX(weight_U, f_weight_U);
+            SetScaleX(damage_U, damage.transform.localScale.x * 1.2f);
+            SetScaleX(firerate_U, firerate.transform.localScale.x * 1.2f);
+            SetScaleX(weight_U, 1);
         }
         else if (item_level == "s3")
         {
@@ -457,21 +421,14 @@ public class DUU_store_database_guns : MonoBehaviour
                     buyammo.SetActiveRecursively(false);
                     ammo_text.text = string.Empty;
                 }
-                float f_accu_U = accuracy.transform.localScale.x * 1.3f;
-                SetScaleX(accuracy_U, f_accu_U);
-                float f_clip_U = clip.transform.localScale.x * 1.3f;
-                SetScaleX(clip_U, f_clip_U);
-                float f_reloadspeed_U = reloadspeed.transform.localScale.x * 1.3f;
-                SetScaleX(reloadspeed_U, f_reloadspeed_U);
-                float f_range_U = range.transform.localScale.x * 1.3f;
-                SetScaleX(range_U, f_range_U);
+                SetScaleX(accuracy_U, accuracy.transform.localScale.x * 1.3f);
+                SetScaleX(clip_U, clip.transform.localScale.x * 1.3f);
+                SetScaleX(reloadspeed_U, reloadspeed.transform.localScale.x * 1.3f);
+                SetScaleX(range_U, range.transform.localScale.x * 1.3f);
             }
-            float f_damage_U = damage.transform.localScale.x * 1.3f;
-            SetScaleX(damage_U, f_damage_U);
-            float f_firerate_U = firerate.transform.localScale.x * 1.3f;
-            SetScaleX(firerate_U, f_firerate_U);
-            float f_weight_U = 1;
-            SetScaleX(weight_U, f_weight_U);
+            SetScaleX(damage_U, damage.transform.localScale.x * 1.3f);
+            SetScaleX(firerate_U, firerate.transform.localScale.x * 1.3f);
+            SetScaleX(weight_U, 1);
         }
         else if (item_level == "s4")
         {
@@ -506,21 +463,14 @@ public class DUU_store_database_guns : MonoBehaviour
                     buyammo.SetActiveRecursively(false);
                     ammo_text.text = string.Empty;
                 }
-                float f_accu_U = accuracy.transform.localScale.x * 1.4f;
-                SetScaleX(accuracy_U, f_accu_U);
-                float f_clip_U = clip.transform.localScale.x * 1.4f;
-                SetScaleX(clip_U, f_clip_U);
-                float f_reloadspeed_U = reloadspeed.transform.localScale.x * 1.4f;
-                SetScaleX(reloadspeed_U, f_reloadspeed_U);
-                float f_range_U = range.transform.localScale.x * 1.4f;
-                SetScaleX(range_U, f_range_U);
+                SetScaleX(accuracy_U, accuracy.transform.localScale.x * 1.4f);
+                SetScaleX(clip_U, clip.transform.localScale.x * 1.4f);
+                SetScaleX(reloadspeed_U, reloadspeed.transform.localScale.x * 1.4f);
+                SetScaleX(range_U, range.transform.localScale.x * 1.4f);
             }
-            float f_damage_U = damage.transform.localScale.x * 1.4f;
-            SetScaleX(damage_U, f_damage_U);
-            float f_firerate_U = firerate.transform.localScale.x * 1.4f;
-            SetScaleX(firerate_U, f_firerate_U);
-            float f_weight_U = 1;
-            SetScaleX(weight_U, f_weight_U);
+            SetScaleX(damage_U, damage.transform.localScale.x * 1.4f);
+            SetScaleX(firerate_U, firerate.transform.localScale.x * 1.4f);
+            SetScaleX(weight_U, 1);
         }
         else if (item_level == "5mi")
         {
@@ -550,21 +500,14 @@ public class DUU_store_database_guns : MonoBehaviour
                 }
                 // When maxed, each overlay fills its whole background bar instead of a multiple of
                 // the base bar.
-                float f_accu_U = accuracy_M.transform.localScale.x;
-                SetScaleX(accuracy_U, f_accu_U);
-                float f_clip_U = clip_M.transform.localScale.x;
-                SetScaleX(clip_U, f_clip_U);
-                float f_reloadspeed_U = reloadspeed_M.transform.localScale.x;
-                SetScaleX(reloadspeed_U, f_reloadspeed_U);
-                float f_range_U = range_M.transform.localScale.x;
-                SetScaleX(range_U, f_range_U);
+                SetScaleX(accuracy_U, accuracy_M.transform.localScale.x);
+                SetScaleX(clip_U, clip_M.transform.localScale.x);
+                SetScaleX(reloadspeed_U, reloadspeed_M.transform.localScale.x);
+                SetScaleX(range_U, range_M.transform.localScale.x);
             }
-            float f_damage_U = damage_M.transform.localScale.x;
-            SetScaleX(damage_U, f_damage_U);
-            float f_firerate_U = firerate_M.transform.localScale.x;
-            SetScaleX(firerate_U, f_firerate_U);
-            float f_weight_U = weight_M.transform.localScale.x;
-            SetScaleX(weight_U, f_weight_U);
+            SetScaleX(damage_U, damage_M.transform.localScale.x);
+            SetScaleX(firerate_U, firerate_M.transform.localScale.x);
+            SetScaleX(weight_U, weight_M.transform.localScale.x);
         }
         else
         {
@@ -617,20 +560,13 @@ public class DUU_store_database_guns : MonoBehaviour
             
             // All overlays are reset to 1 so that scales left over from the previously hovered
             // owned item do not show.
-            float f_damage_U = 1;
-            SetScaleX(damage_U, f_damage_U);
-            float f_firerate_U = 1;
-            SetScaleX(firerate_U, f_firerate_U);
-            float f_range_U = 1;
-            SetScaleX(range_U, f_range_U);
-            float f_accu_U = 1;
-            SetScaleX(accuracy_U, f_accu_U);
-            float f_weight_U = 1;
-            SetScaleX(weight_U, f_weight_U);
-            float f_clip_U = 1;
-            SetScaleX(clip_U, f_clip_U);
-            float f_reloadspeed_U = 1;
-            SetScaleX(reloadspeed_U, f_reloadspeed_U);
+            SetScaleX(damage_U, 1);
+            SetScaleX(firerate_U, 1);
+            SetScaleX(range_U, 1);
+            SetScaleX(accuracy_U, 1);
+            SetScaleX(weight_U, 1);
+            SetScaleX(clip_U, 1);
+            SetScaleX(reloadspeed_U, 1);
         }
 
         // ----------------------------------------------------

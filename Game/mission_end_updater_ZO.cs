@@ -118,11 +118,9 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 		// rule overrides an earlier one.
 		if (Stuff.mission_complete && !Stuff.mission_failed)
 		{
-			int difficulty = 0;
 			if (Stuff.is_daily_mission)
 			{
-				int loaded_mission = Stuff.loaded_mission;
-				if (loaded_mission >= 0 && loaded_mission <= 6)
+				if (Stuff.loaded_mission >= 0 && Stuff.loaded_mission <= 6)
 				{
 					Stuff.gold_reward = 1;
 				}
@@ -131,20 +129,19 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 			{
 				Stuff.boss_mission_count++;
 			}
-			difficulty = Stuff.difficulty;
-			if (difficulty == 0)
+			if (Stuff.difficulty == 0)
 			{
 				Stuff.gold_reward = 0;
 				this.gold_icon.SetActive(false);
 				this.gold.text = string.Empty;
 			}
-			else if (difficulty == 1)
+			else if (Stuff.difficulty == 1)
 			{
 				Stuff.gold_reward = 1;
 				this.gold_icon.SetActive(true);
 				this.gold.text = string.Empty + Stuff.gold_reward;
 			}
-			else if (difficulty == 2)
+			else if (Stuff.difficulty == 2)
 			{
 				Stuff.gold_reward = 2;
 				this.gold_icon.SetActive(true);
@@ -274,32 +271,31 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 		Stuff.equip[54] = num5 * 12 + 93;
 		if (Stuff.mission_complete && !Stuff.mission_failed)
 		{
-			string mission_type = Stuff.mission_type;
-			if (mission_type == "ATTACK")
+			if (Stuff.mission_type == "ATTACK")
 			{
 				Stuff.current_missions_infinite[0] = Stuff.current_missions_infinite[0] + 1;
 			}
-			else if (mission_type == "SURVIVE")
+			else if (Stuff.mission_type == "SURVIVE")
 			{
 				Stuff.current_missions_infinite[1] = Stuff.current_missions_infinite[1] + 1;
 			}
-			else if (mission_type == "GATHER")
+			else if (Stuff.mission_type == "GATHER")
 			{
 				Stuff.current_missions_infinite[2] = Stuff.current_missions_infinite[2] + 1;
 			}
-			else if (mission_type == "RESCUE")
+			else if (Stuff.mission_type == "RESCUE")
 			{
 				Stuff.current_missions_infinite[3] = Stuff.current_missions_infinite[3] + 1;
 			}
-			else if (mission_type == "DEFEND")
+			else if (Stuff.mission_type == "DEFEND")
 			{
 				Stuff.current_missions_infinite[4] = Stuff.current_missions_infinite[4] + 1;
 			}
-			else if (mission_type == "SNIPER")
+			else if (Stuff.mission_type == "SNIPER")
 			{
 				Stuff.current_missions_infinite[5] = Stuff.current_missions_infinite[5] + 1;
 			}
-			else if (mission_type == "BOSS")
+			else if (Stuff.mission_type == "BOSS")
 			{
 				Stuff.current_missions_infinite[6] = Stuff.current_missions_infinite[6] + 1;
 			}

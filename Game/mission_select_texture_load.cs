@@ -53,20 +53,19 @@ public class mission_select_texture_load : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void SelectScreen()
 	{
-		string location = Stuff.location;
-		if (!(location == "level_sewer_A"))
+		if (Stuff.location != "level_sewer_A")
 		{
-			if (!(location == "level_factory_B"))
+			if (Stuff.location != "level_factory_B")
 			{
-				if (!(location == "level_factory_C"))
+				if (Stuff.location != "level_factory_C")
 				{
-					if (!(location == "level_highway_A"))
+					if (Stuff.location != "level_highway_A")
 					{
-						if (!(location == "level_camp_A"))
+						if (Stuff.location != "level_camp_A")
 						{
-							if (!(location == "level_city_street_A"))
+							if (Stuff.location != "level_city_street_A")
 							{
-								if (location == "level_lab_A")
+								if (Stuff.location == "level_lab_A")
 								{
 									level_sprite.spriteName = "lab";
 								}
@@ -108,20 +107,19 @@ public class mission_select_texture_load : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void DifficultyMeter()
 	{
-		int difficulty = Stuff.difficulty;
-		if (difficulty == 0)
+		if (Stuff.difficulty == 0)
 		{
 			skull1.color = new UnityEngine.Color32(255, 255, 255, 255);
 			skull2.color = new UnityEngine.Color32(0, 0, 0, 150);
 			skull3.color = new UnityEngine.Color32(0, 0, 0, 150);
 		}
-		else if (difficulty == 1)
+		else if (Stuff.difficulty == 1)
 		{
 			skull1.color = new UnityEngine.Color32(255, 129, 15, 255);
 			skull2.color = new UnityEngine.Color32(255, 129, 15, 255);
 			skull3.color = new UnityEngine.Color32(0, 0, 0, 150);
 		}
-		else if (difficulty == 2)
+		else if (Stuff.difficulty == 2)
 		{
 			skull1.color = new UnityEngine.Color32(255, 20, 20, 255);
 			skull2.color = new UnityEngine.Color32(255, 20, 20, 255);

@@ -86,10 +86,9 @@ public class weapon_ammo_NGUI : MonoBehaviour{
 		display = true;
 
 		Debug.Log("init - " + weapon_name);
-		string hash = weapon_name;
 		// A name that matches no case leaves the vector, sprite and weapon_ID from the last
 		// selection in place.
-		switch(hash){
+		switch(weapon_name){
 			//SHORT
 			case "SG_A_67465":
 				weaponicon_vector = new Vector2(197, 130);
@@ -282,8 +281,7 @@ public class weapon_ammo_NGUI : MonoBehaviour{
 	/// </summary>
 	public virtual void DeselectWeapon () {
 		Debug.Log("Deselect init - " + weapon_name);
-		string hash1 = weapon_name;
-		switch(hash1){
+		switch(weapon_name){
 			//SHORT
 			case "SG_A_67465":
 				secondary_weapon_vector = new Vector2(197, 130);
