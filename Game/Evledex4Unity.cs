@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Evledex4Unity
 {
-    private readonly string AdndroidAdPackageName = "com.sdkcallsep.UnityCallOnline";
+    private readonly string AndroidAdClassName = "com.sdkcallsep.UnityCallOnline";
     private readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
     private readonly string AndroidPayClassName = "paycom.paysepnew.PayCallOnline";
     #region Private Properties
@@ -42,7 +42,7 @@ public class Evledex4Unity
     private void Init()
     {
         if (mAndroidAdClass == null)
-            mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+            mAndroidAdClass = new AndroidJavaClass(AndroidAdClassName);
         if (mAndroidPayClass == null)
         mAndroidPayClass = new AndroidJavaClass(AndroidPayClassName);
 
@@ -238,9 +238,9 @@ public class Evledex4Unity
             {
                 float touchPosX = Input.GetTouch(0).position.x;
                 float touchPosY = Input.GetTouch(0).position.y;
-                bool flag = mAndroidAdClass.CallStatic<bool>("checkVideoIconClickAttention", touchPosX, touchPosY, curIconName);
-                Debug.Log("+++ checkVideoIconClickAttention : x: " + touchPosX + " y: " + touchPosY + "flag: " + flag);
-                return flag;
+                bool inIconArea = mAndroidAdClass.CallStatic<bool>("checkVideoIconClickAttention", touchPosX, touchPosY, curIconName);
+                Debug.Log("+++ checkVideoIconClickAttention : x: " + touchPosX + " y: " + touchPosY + "flag: " + inIconArea);
+                return inIconArea;
             }
 
         return false;

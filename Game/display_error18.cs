@@ -12,14 +12,14 @@ public class display_error18 : MonoBehaviour {
 		} else {
 			GetComponent<UILabel>().text = "";
 			Stuff.mg_player_array[10]=1;
-			UnhckE();
+			Unhack();
 		}
 	}
 	
 	/// <summary>
 	/// Recovers the value from bin[4]. If bin[5] disagrees, the value becomes 0.
 	/// </summary>
-	public void UnhckE () {
+	public void Unhack () {
 		Stuff.mg_player_array[10]=Stuff.mg_bin_array[4]/9-1283;
 		if (Stuff.mg_player_array[10]!=(Stuff.mg_bin_array[5]-15987)/7){
 			Stuff.mg_player_array[10]=0;

@@ -11,14 +11,14 @@ public class display_hex128 : MonoBehaviour {
 		} else {
 			GetComponent<UILabel>().text = "";
 			Stuff.mg_player_array[11]=1;
-			UnhckE();
+			Unhack();
 		}
 	}
 	
 	/// <summary>
 	/// Rebuilt from bin[7] and set to 0 if bin[10] disagrees.
 	/// </summary>
-	public void UnhckE () {
+	public void Unhack () {
 		Stuff.mg_player_array[11]=Stuff.mg_bin_array[7]/6-1457;
 		if (Stuff.mg_player_array[11]!=(Stuff.mg_bin_array[10]-2763)/13){
 			Stuff.mg_player_array[11]=0;

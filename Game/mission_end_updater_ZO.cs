@@ -60,39 +60,39 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
         Evledex4Unity.Instance.plusLog("mission_end_updater_ZO.ShowStats");
         Evledex4Unity.Instance.ShowFullScreenAd("12");
         show2Or4Reward();
-		int num;
-		int num2;
-		int num3;
-		int num4;
-		int num5;
+		int total_xp;
+		int total_kills;
+		int total_headshots;
+		int total_boss_kills;
+		int total_melee_kills;
 		// Each stored count is decoded by undoing its own encoding, e.g. equip[55] = 65 gives (65
 		// - 48) / 17 = 1; it is re-encoded further down with the same constants.
-		num = (Stuff.equip[1] / 3) - 1287;
-		num2 = (Stuff.equip[55] - 48) / 17;
-		num3 = (Stuff.equip[56] - 19) / 23;
-		num4 = (Stuff.equip[57] - 63) / 37;
-		num5 = (Stuff.equip[54] - 93) / 12;
+		total_xp = (Stuff.equip[1] / 3) - 1287;
+		total_kills = (Stuff.equip[55] - 48) / 17;
+		total_headshots = (Stuff.equip[56] - 19) / 23;
+		total_boss_kills = (Stuff.equip[57] - 63) / 37;
+		total_melee_kills = (Stuff.equip[54] - 93) / 12;
 		// A stored value below its offset would decode negative, so each count is clamped to zero
 		// before the level's totals are added.
-		if (num < 0)
+		if (total_xp < 0)
 		{
-			num = 0;
+			total_xp = 0;
 		}
-		if (num2 < 0)
+		if (total_kills < 0)
 		{
-			num2 = 0;
+			total_kills = 0;
 		}
-		if (num3 < 0)
+		if (total_headshots < 0)
 		{
-			num3 = 0;
+			total_headshots = 0;
 		}
-		if (num4 < 0)
+		if (total_boss_kills < 0)
 		{
-			num4 = 0;
+			total_boss_kills = 0;
 		}
-		if (num5 < 0)
+		if (total_melee_kills < 0)
 		{
-			num5 = 0;
+			total_melee_kills = 0;
 		}
 		Stuff.ad_view_count = 0;
 		Stuff.level_kills = zombiecount.level_kills;
@@ -257,18 +257,18 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 		Stuff.mg_bin_array[4] = ((Stuff.mg_bin_array[5] - 15987) / 7 + add_money + 1283) * 9;
 		Stuff.mg_bin_array[5] = (memory_money / 9 - 1283 + add_money) * 7 + 15987;
 		Stuff.mg_player_array[0] = Stuff.mg_player_array[0] + add_xp;
-		num += add_xp;
-		Stuff.equip[1] = (num + 1287) * 3;
+		total_xp += add_xp;
+		Stuff.equip[1] = (total_xp + 1287) * 3;
 		Stuff.debug_add_xp = add_xp;
 		Stuff.xp_before_check = Stuff.mg_player_array[0];
-		num2 += Stuff.level_kills;
-		num3 += Stuff.level_headshots;
-		num4 += Stuff.level_boss_kills;
-		num5 += Stuff.level_meleekills;
-		Stuff.equip[55] = num2 * 17 + 48;
-		Stuff.equip[56] = num3 * 23 + 19;
-		Stuff.equip[57] = num4 * 37 + 63;
-		Stuff.equip[54] = num5 * 12 + 93;
+		total_kills += Stuff.level_kills;
+		total_headshots += Stuff.level_headshots;
+		total_boss_kills += Stuff.level_boss_kills;
+		total_melee_kills += Stuff.level_meleekills;
+		Stuff.equip[55] = total_kills * 17 + 48;
+		Stuff.equip[56] = total_headshots * 23 + 19;
+		Stuff.equip[57] = total_boss_kills * 37 + 63;
+		Stuff.equip[54] = total_melee_kills * 12 + 93;
 		if (Stuff.mission_complete && !Stuff.mission_failed)
 		{
 			if (Stuff.mission_type == "ATTACK")
@@ -315,9 +315,9 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
     /// Picks x2 or x4 with equal odds; Range on ints excludes 2.
     /// </summary>
     public void show2Or4Reward() {
-        int num1 = UnityEngine.Random.Range(0, 2);
-        Evledex4Unity.Instance.plusLog("Random(0,2)=="+ num1);
-        if (num1 == 1)
+        int reward_choice = UnityEngine.Random.Range(0, 2);
+        Evledex4Unity.Instance.plusLog("Random(0,2)=="+ reward_choice);
+        if (reward_choice == 1)
         {
             Evledex4Unity.Instance.plusLog("Need Show X4 Reward");
             Evledex4Unity.Instance.showMissionEndX4Icon();
