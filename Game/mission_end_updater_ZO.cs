@@ -161,14 +161,7 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 			this.bonus_xp = (Stuff.level_xp + Stuff.xp_reward * 0.6f + 50f) * this.playersetup.xp_boost_percent;
 			if (this.playersetup.moneyboost_percent > 0f)
 			{
-				this.money.text = string.Concat(new object[]
-				{
-					string.Empty,
-					Stuff.level_money_earned + Stuff.cash_reward + 30,
-					"+",
-					this.playersetup.moneyboost_percent * 100f,
-					"%"
-				});
+				this.money.text = string.Empty + (Stuff.level_money_earned + Stuff.cash_reward + 30) + "+" + this.playersetup.moneyboost_percent * 100f + "%";
 			}
 			else
 			{
@@ -176,11 +169,7 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 			}
 			this.money_total.text = "= " + (Stuff.level_money_earned + Stuff.cash_reward + 30 + UnityEngine.Mathf.RoundToInt(this.bonus_money));
 			this.add_money = Stuff.level_money_earned + Stuff.cash_reward + 30 + UnityEngine.Mathf.RoundToInt(this.bonus_money);
-			this.xp.text = string.Concat(new object[]
-			{
-				string.Empty,
-				UnityEngine.Mathf.RoundToInt((Stuff.level_xp + Stuff.xp_reward * 0.6f + 50f + this.bonus_xp) * 0.3f)
-			});
+			this.xp.text = string.Empty + UnityEngine.Mathf.RoundToInt((Stuff.level_xp + Stuff.xp_reward * 0.6f + 50f + this.bonus_xp) * 0.3f);
 			// Shown and added XP is 30% of the sum, e.g. level_xp 100 and xp_reward 50 give (100 +
 			// 30 + 50) = 180; with no boost that is 54.
 			this.add_xp = UnityEngine.Mathf.RoundToInt((Stuff.level_xp + Stuff.xp_reward * 0.6f + 50f + this.bonus_xp) * 0.3f);
@@ -206,14 +195,7 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 				this.bonus_xp = (Stuff.level_xp + 50) * this.playersetup.xp_boost_percent;
 				if (this.playersetup.moneyboost_percent > 0f)
 				{
-					this.money.text = string.Concat(new object[]
-					{
-						string.Empty,
-						UnityEngine.Mathf.RoundToInt((Stuff.level_money_earned + 30) / 2),
-						"+",
-						this.playersetup.moneyboost_percent * 100f,
-						"%"
-					});
+					this.money.text = string.Empty + UnityEngine.Mathf.RoundToInt((Stuff.level_money_earned + 30) / 2) + "+" + this.playersetup.moneyboost_percent * 100f + "%";
 				}
 				else
 				{
@@ -221,11 +203,7 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 				}
 				this.money_total.text = "= " + UnityEngine.Mathf.RoundToInt((Stuff.level_money_earned + 30) / 2 + this.bonus_money);
 				this.add_money = UnityEngine.Mathf.RoundToInt((Stuff.level_money_earned + 30) / 2 + this.bonus_money);
-				this.xp.text = string.Concat(new object[]
-				{
-					string.Empty,
-					UnityEngine.Mathf.RoundToInt((Stuff.level_xp + 50f + this.bonus_xp) * 0.1f)
-				});
+				this.xp.text = string.Empty + UnityEngine.Mathf.RoundToInt((Stuff.level_xp + 50f + this.bonus_xp) * 0.1f);
 				this.add_xp = UnityEngine.Mathf.RoundToInt((Stuff.level_xp + 50f + this.bonus_xp) * 0.1f);
 			}
 		}
