@@ -187,9 +187,9 @@ public class DUU_store_database_guns : MonoBehaviour
         picture.spriteName = itemDB.sprite[gun_ID];
         Stuff.selected_item = itemDB.hgc[gun_ID];
         Stuff.store_category = "guns";
-        // IDs below 27 are guns and get the accuracy, clip and reload bars. Melee items hide those
-        // bars. The same boundary is kept in melee_ID, so the two values must stay equal.
-        if ((gun_ID < 27))
+        // IDs below melee_ID (27) are guns and get the accuracy, clip and reload bars. Melee items
+        // hide those bars.
+        if ((gun_ID < melee_ID))
         {
             // Index 74 of items_list is a flag that controls the ammo button. When it has this
             // value, the ammo button text is not changed here.
