@@ -3,10 +3,6 @@ public class mission_end_nextbuttonReplay : UnityEngine.MonoBehaviour
 {
 	public UILabel label_text;
 	
-	public mission_end_nextbuttonReplay()
-	{
-	}
-	
 	public virtual void Awake()
 	{
 		// Expects a child named "Label" holding a UILabel; without it Find returns null and this

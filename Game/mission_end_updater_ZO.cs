@@ -37,10 +37,6 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
 	
 	public float bonus_xp;
 	
-	public mission_end_updater_ZO()
-	{
-	}
-	
 	public virtual void Awake()
 	{
          Evledex4Unity.Instance.plusLog("mission_end_updater_ZO.Awake");

@@ -13,10 +13,6 @@ public class mission_select_texture_load : UnityEngine.MonoBehaviour
 	
 	public UISprite skull3;
 	
-	public mission_select_texture_load()
-	{
-	}
-	
 	public virtual void Start()
 	{
         Evledex4Unity.Instance.plusLog("mission_select_texture_load.Start");

@@ -7,10 +7,6 @@ public class money_gold_earn_animator : UnityEngine.MonoBehaviour
 	
 	public int current_gold;
 	
-	public money_gold_earn_animator()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// Starting from the current totals means only later increases set off the flash and sound.

@@ -5,10 +5,6 @@ public class money_gold_earn_animator_ZO : UnityEngine.MonoBehaviour
 	
 	public TweenColor colorflash;
 	
-	public money_gold_earn_animator_ZO()
-	{
-	}
-	
 	public virtual System.Collections.IEnumerator PlayChaChing()
 	{
 		// The colour tween runs for one second and is then stopped; the background animation and

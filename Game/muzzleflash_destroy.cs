@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class muzzleflash_destroy : MonoBehaviour
 {
-    public muzzleflash_destroy()
-    {
-    }
-
     public virtual IEnumerator Start()
     {
         // Paused is read once; pausing during the wait doesn't shorten it.

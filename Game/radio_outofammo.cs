@@ -57,7 +57,7 @@ public class radio_outofammo : MonoBehaviour
     }
 
 
-    public virtual global::System.Collections.IEnumerator Reset_Scale()
+    public virtual System.Collections.IEnumerator Reset_Scale()
     {
         yield return new WaitForSeconds(0.2f);
         buyammo_scale.OnPress(false);

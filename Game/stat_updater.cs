@@ -17,7 +17,7 @@ public class stat_updater : MonoBehaviour
     /// <summary>
     /// Waits 0.3 seconds so the saved stats are loaded before they are read.
     /// </summary>
-    public virtual global::System.Collections.IEnumerator Start()
+    public virtual System.Collections.IEnumerator Start()
     {
         yield return new WaitForSeconds(0.3f);
         player_level.text = string.Empty + Stuff.player_level;
