@@ -106,101 +106,100 @@ public class buy_yes_gun_ZO : MonoBehaviour
     /// </summary>
     public virtual void MarkasBought()
     {
-        string _tmpSelectSwitch = Stuff.selected_item;
         //weapons
-        if (_tmpSelectSwitch == "76845628") {ProcessGun(1);}
-        else if (_tmpSelectSwitch == "3454370") {ProcessGun(2);}
-        else if (_tmpSelectSwitch == "435891") {ProcessGun(3);}
-        else if (_tmpSelectSwitch == "15143") {ProcessGun(4);}
-        else if (_tmpSelectSwitch == "89442") {ProcessGun(5);}
-        else if (_tmpSelectSwitch == "89437563") {ProcessGun(6);}
-        else if (_tmpSelectSwitch == "13863734") {ProcessGun(7);}        
-        else if (_tmpSelectSwitch == "9784338") {ProcessGun(8);} 
-        else if (_tmpSelectSwitch == "784376236") {ProcessGun(9);} 
-        else if (_tmpSelectSwitch == "2305986") {ProcessGun(10);} 
-        else if (_tmpSelectSwitch == "973263") {ProcessGun(11);} 
-        else if (_tmpSelectSwitch == "883156") {ProcessGun(12);} 
-        else if (_tmpSelectSwitch == "684367754") {ProcessGun(13);} 
-        else if (_tmpSelectSwitch == "54672") {ProcessGun(14);} 
-        else if (_tmpSelectSwitch == "53135436") {ProcessGun(15);} 
-        else if (_tmpSelectSwitch == "789964") {ProcessGun(16);} 
-        else if (_tmpSelectSwitch == "4768906") {ProcessGun(17);} 
-        else if (_tmpSelectSwitch == "314297655") {ProcessGun(18);} 
-        else if (_tmpSelectSwitch == "272308974") {ProcessGun(19);} 
-        else if (_tmpSelectSwitch == "14865743") {ProcessGun(20);} 
-        else if (_tmpSelectSwitch == "42348690") {ProcessGun(21);} 
-        else if (_tmpSelectSwitch == "62736354") {ProcessGun(22);} 
-        else if (_tmpSelectSwitch == "8923710") {ProcessGun(27);}
-        else if (_tmpSelectSwitch == "43569724") {ProcessGun(28);}
-        else if (_tmpSelectSwitch == "5408763") {ProcessGun(29);} 
-        else if (_tmpSelectSwitch == "984516") {ProcessGun(30);} 
-        else if (_tmpSelectSwitch == "2539475") {ProcessGun(31);} 
-        else if (_tmpSelectSwitch == "1876456") {ProcessGun(32);} 
-        else if (_tmpSelectSwitch == "78943163") {ProcessGun(33);} 
+        if (Stuff.selected_item == "76845628") {ProcessGun(1);}
+        else if (Stuff.selected_item == "3454370") {ProcessGun(2);}
+        else if (Stuff.selected_item == "435891") {ProcessGun(3);}
+        else if (Stuff.selected_item == "15143") {ProcessGun(4);}
+        else if (Stuff.selected_item == "89442") {ProcessGun(5);}
+        else if (Stuff.selected_item == "89437563") {ProcessGun(6);}
+        else if (Stuff.selected_item == "13863734") {ProcessGun(7);}        
+        else if (Stuff.selected_item == "9784338") {ProcessGun(8);} 
+        else if (Stuff.selected_item == "784376236") {ProcessGun(9);} 
+        else if (Stuff.selected_item == "2305986") {ProcessGun(10);} 
+        else if (Stuff.selected_item == "973263") {ProcessGun(11);} 
+        else if (Stuff.selected_item == "883156") {ProcessGun(12);} 
+        else if (Stuff.selected_item == "684367754") {ProcessGun(13);} 
+        else if (Stuff.selected_item == "54672") {ProcessGun(14);} 
+        else if (Stuff.selected_item == "53135436") {ProcessGun(15);} 
+        else if (Stuff.selected_item == "789964") {ProcessGun(16);} 
+        else if (Stuff.selected_item == "4768906") {ProcessGun(17);} 
+        else if (Stuff.selected_item == "314297655") {ProcessGun(18);} 
+        else if (Stuff.selected_item == "272308974") {ProcessGun(19);} 
+        else if (Stuff.selected_item == "14865743") {ProcessGun(20);} 
+        else if (Stuff.selected_item == "42348690") {ProcessGun(21);} 
+        else if (Stuff.selected_item == "62736354") {ProcessGun(22);} 
+        else if (Stuff.selected_item == "8923710") {ProcessGun(27);}
+        else if (Stuff.selected_item == "43569724") {ProcessGun(28);}
+        else if (Stuff.selected_item == "5408763") {ProcessGun(29);} 
+        else if (Stuff.selected_item == "984516") {ProcessGun(30);} 
+        else if (Stuff.selected_item == "2539475") {ProcessGun(31);} 
+        else if (Stuff.selected_item == "1876456") {ProcessGun(32);} 
+        else if (Stuff.selected_item == "78943163") {ProcessGun(33);} 
 
         //armor
-        else if (_tmpSelectSwitch == "7645875")
+        else if (Stuff.selected_item == "7645875")
         {
             Stuff.items_list[36] = "qv3";
             Stuff.items_check[36] = "4a7";
             // Armor, helmets and shoes have no star levels, so the star animation is reset to 0.
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "265768")
+        else if (Stuff.selected_item == "265768")
         {
             Stuff.items_list[37] = "qv3";
             Stuff.items_check[37] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "6846437")
+        else if (Stuff.selected_item == "6846437")
         {
             Stuff.items_list[38] = "qv3";
             Stuff.items_check[38] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "89458")
+        else if (Stuff.selected_item == "89458")
         {
             Stuff.items_list[39] = "qv3";
             Stuff.items_check[39] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "24362754")
+        else if (Stuff.selected_item == "24362754")
         {
             Stuff.items_list[40] = "qv3";
             Stuff.items_check[40] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "43218907")
+        else if (Stuff.selected_item == "43218907")
         {
             Stuff.items_list[41] = "qv3";
             Stuff.items_check[41] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "1835781")
+        else if (Stuff.selected_item == "1835781")
         {
             Stuff.items_list[42] = "qv3";
             Stuff.items_check[42] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "5464334")
+        else if (Stuff.selected_item == "5464334")
         {
             Stuff.items_list[43] = "qv3";
             Stuff.items_check[43] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "16576854")
+        else if (Stuff.selected_item == "16576854")
         {
             Stuff.items_list[44] = "qv3";
             Stuff.items_check[44] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "3645784")
+        else if (Stuff.selected_item == "3645784")
         {
             Stuff.items_list[45] = "qv3";
             Stuff.items_check[45] = "4a7";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "51765343")
+        else if (Stuff.selected_item == "51765343")
         {
             Stuff.items_list[46] = "qv3";
             Stuff.items_check[46] = "4a7";
@@ -208,67 +207,67 @@ public class buy_yes_gun_ZO : MonoBehaviour
         }
 
         //helmets
-        else if (_tmpSelectSwitch == "8097443")
+        else if (Stuff.selected_item == "8097443")
         {
             Stuff.items_list[49] = "b8l";
             Stuff.items_check[49] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "135475")
+        else if (Stuff.selected_item == "135475")
         {
             Stuff.items_list[50] = "b8l";
             Stuff.items_check[50] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "3165423")
+        else if (Stuff.selected_item == "3165423")
         {
             Stuff.items_list[51] = "b8l";
             Stuff.items_check[51] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "42657")
+        else if (Stuff.selected_item == "42657")
         {
             Stuff.items_list[52] = "b8l";
             Stuff.items_check[52] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "5437365")
+        else if (Stuff.selected_item == "5437365")
         {
             Stuff.items_list[53] = "b8l";
             Stuff.items_check[53] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "452643")
+        else if (Stuff.selected_item == "452643")
         {
             Stuff.items_list[54] = "b8l";
             Stuff.items_check[54] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "5472241")
+        else if (Stuff.selected_item == "5472241")
         {
             Stuff.items_list[55] = "b8l";
             Stuff.items_check[55] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "367424")
+        else if (Stuff.selected_item == "367424")
         {
             Stuff.items_list[56] = "b8l";
             Stuff.items_check[56] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "528275")
+        else if (Stuff.selected_item == "528275")
         {
             Stuff.items_list[57] = "b8l";
             Stuff.items_check[57] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "13890257")
+        else if (Stuff.selected_item == "13890257")
         {
             Stuff.items_list[58] = "b8l";
             Stuff.items_check[58] = "9i8";
             Stuff.animate_star = 0;
         }
-        else if (_tmpSelectSwitch == "891574")
+        else if (Stuff.selected_item == "891574")
         {
             Stuff.items_list[59] = "b8l";
             Stuff.items_check[59] = "9i8";
@@ -276,67 +275,67 @@ public class buy_yes_gun_ZO : MonoBehaviour
         }
 
         //shoes
-        else if (_tmpSelectSwitch == "32758934")
+        else if (Stuff.selected_item == "32758934")
         {
             Stuff.items_list[62] = "xqh";
             Stuff.items_check[62] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "29073421")
+        else if (Stuff.selected_item == "29073421")
         {
             Stuff.items_list[63] = "xqh";
             Stuff.items_check[63] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "9834243")
+        else if (Stuff.selected_item == "9834243")
         {
             Stuff.items_list[64] = "xqh";
             Stuff.items_check[64] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "28097417")
+        else if (Stuff.selected_item == "28097417")
         {
             Stuff.items_list[65] = "xqh";
             Stuff.items_check[65] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "87534093")
+        else if (Stuff.selected_item == "87534093")
         {
             Stuff.items_list[66] = "xqh";
             Stuff.items_check[66] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "83490231")
+        else if (Stuff.selected_item == "83490231")
         {
             Stuff.items_list[67] = "xqh";
             Stuff.items_check[67] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "64538976")
+        else if (Stuff.selected_item == "64538976")
         {
             Stuff.items_list[68] = "xqh";
             Stuff.items_check[68] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "78436482")
+        else if (Stuff.selected_item == "78436482")
         {
             Stuff.items_list[69] = "xqh";
             Stuff.items_check[69] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "18923637")
+        else if (Stuff.selected_item == "18923637")
         {
             Stuff.items_list[70] = "xqh";
             Stuff.items_check[70] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "83497641")
+        else if (Stuff.selected_item == "83497641")
         {
             Stuff.items_list[71] = "xqh";
             Stuff.items_check[71] = "q8m";
             Stuff.animate_star = 0;;
         }
-        else if (_tmpSelectSwitch == "53476246")
+        else if (Stuff.selected_item == "53476246")
         {
             Stuff.items_list[72] = "xqh";
             Stuff.items_check[72] = "q8m";
@@ -404,8 +403,7 @@ public class buy_yes_gun_ZO : MonoBehaviour
     public virtual void CheckRealWeapon()
     {
         is_real_weapon = false;
-        string _tmpSelectSwitch = Stuff.selected_item;
-        if (_tmpSelectSwitch == "76845628" || _tmpSelectSwitch == "3454370" || _tmpSelectSwitch == "435891" || _tmpSelectSwitch == "15143" || _tmpSelectSwitch == "89442" || _tmpSelectSwitch == "89437563" || _tmpSelectSwitch == "13863734" || _tmpSelectSwitch == "9784338" || _tmpSelectSwitch == "784376236" || _tmpSelectSwitch == "2305986" || _tmpSelectSwitch == "973263" || _tmpSelectSwitch == "883156" || _tmpSelectSwitch == "684367754" || _tmpSelectSwitch == "54672" || _tmpSelectSwitch == "53135436" || _tmpSelectSwitch == "789964" || _tmpSelectSwitch == "4768906" || _tmpSelectSwitch == "314297655" || _tmpSelectSwitch == "272308974" || _tmpSelectSwitch == "14865743" || _tmpSelectSwitch == "42348690" || _tmpSelectSwitch == "62736354" || _tmpSelectSwitch == "8923710" || _tmpSelectSwitch == "43569724" || _tmpSelectSwitch == "5408763" || _tmpSelectSwitch == "984516" || _tmpSelectSwitch == "2539475" || _tmpSelectSwitch == "1876456" || _tmpSelectSwitch == "78943163")
+        if (Stuff.selected_item == "76845628" || Stuff.selected_item == "3454370" || Stuff.selected_item == "435891" || Stuff.selected_item == "15143" || Stuff.selected_item == "89442" || Stuff.selected_item == "89437563" || Stuff.selected_item == "13863734" || Stuff.selected_item == "9784338" || Stuff.selected_item == "784376236" || Stuff.selected_item == "2305986" || Stuff.selected_item == "973263" || Stuff.selected_item == "883156" || Stuff.selected_item == "684367754" || Stuff.selected_item == "54672" || Stuff.selected_item == "53135436" || Stuff.selected_item == "789964" || Stuff.selected_item == "4768906" || Stuff.selected_item == "314297655" || Stuff.selected_item == "272308974" || Stuff.selected_item == "14865743" || Stuff.selected_item == "42348690" || Stuff.selected_item == "62736354" || Stuff.selected_item == "8923710" || Stuff.selected_item == "43569724" || Stuff.selected_item == "5408763" || Stuff.selected_item == "984516" || Stuff.selected_item == "2539475" || Stuff.selected_item == "1876456" || Stuff.selected_item == "78943163")
         {
             is_real_weapon = true;
         }
