@@ -23,10 +23,9 @@ public class buy_location_gold : MonoBehaviour
 
 	public virtual void OnClick()
 	{
-		var text = name;
 		// If the object's name matches neither blocker, the Stuff fields keep whatever an earlier
 		// click left in them, and the check below runs on those values.
-		if (text == "location_05_blocker")
+		if (name == "location_05_blocker")
 		{
 			Stuff.item_lux = 8666;
 			Stuff.item_na = 7239;
@@ -36,7 +35,7 @@ public class buy_location_gold : MonoBehaviour
 			// item.
 			Stuff.store_category = "none";
 		}
-		else if (text == "location_06_blocker")
+		else if (name == "location_06_blocker")
 		{
 			Stuff.item_lux = 9016;
 			Stuff.item_na = 7389;
@@ -148,8 +147,7 @@ public class buy_store_item : MonoBehaviour
 	/// </summary>
 	public virtual void OnClick()
 	{
-		var text = store_object.name;
-		if (text == "Panel_store_guns")
+		if (store_object.name == "Panel_store_guns")
 		{
 			if (!database_store_guns)
 				database_store_guns =
@@ -157,7 +155,7 @@ public class buy_store_item : MonoBehaviour
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
 						.GetComponent<DUU_store_database_guns>();
 		}
-		else if (text == "Panel_store_armor")
+		else if (store_object.name == "Panel_store_armor")
 		{
 			if (!database_store_armor)
 				database_store_armor =
@@ -167,14 +165,13 @@ public class buy_store_item : MonoBehaviour
 		}
 
 		// A panel name other than guns or armour leaves the previous item's values in Stuff.
-		var text2 = store_object.name;
-		if (text2 == "Panel_store_guns")
+		if (store_object.name == "Panel_store_guns")
 		{
 			Stuff.item_bin = database_store_guns.bin;
 			Stuff.item_aws = database_store_guns.aws;
 			Stuff.store_name = "Panel_store_guns";
 		}
-		else if (text2 == "Panel_store_armor")
+		else if (store_object.name == "Panel_store_armor")
 		{
 			Stuff.item_bin = database_store_armor.bin;
 			Stuff.item_aws = database_store_armor.aws;
@@ -224,8 +221,7 @@ public class buy_store_item : MonoBehaviour
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		var text = store_object.name;
-		if (text == "Panel_store_guns")
+		if (store_object.name == "Panel_store_guns")
 		{
 			if (!database_store_guns)
 				database_store_guns =
@@ -233,7 +229,7 @@ public class buy_store_item : MonoBehaviour
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
 						.GetComponent<DUU_store_database_guns>();
 		}
-		else if (text == "Panel_store_armor")
+		else if (store_object.name == "Panel_store_armor")
 		{
 			if (!database_store_armor)
 				database_store_armor =
@@ -305,8 +301,7 @@ public class buy_store_item_gold : MonoBehaviour
 
 	public virtual void OnClick()
 	{
-		var text = store_object.name;
-		if (text == "Panel_store_guns")
+		if (store_object.name == "Panel_store_guns")
 		{
 			if (!database_store_guns)
 				database_store_guns =
@@ -314,7 +309,7 @@ public class buy_store_item_gold : MonoBehaviour
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
 						.GetComponent<DUU_store_database_guns>();
 		}
-		else if (text == "Panel_store_armor")
+		else if (store_object.name == "Panel_store_armor")
 		{
 			if (!database_store_armor)
 				database_store_armor =
@@ -322,7 +317,7 @@ public class buy_store_item_gold : MonoBehaviour
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_armor/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
 						.GetComponent<DUU_store_database_armor>();
 		}
-		else if (text == "Panel_store_equipment")
+		else if (store_object.name == "Panel_store_equipment")
 		{
 			if (!database_store_equipment)
 				database_store_equipment =
@@ -331,21 +326,20 @@ public class buy_store_item_gold : MonoBehaviour
 						.GetComponent<DUU_store_database_equipment>();
 		}
 
-		var text2 = store_object.name;
-		if (text2 == "Panel_store_guns")
+		if (store_object.name == "Panel_store_guns")
 		{
 			Stuff.item_lux = database_store_guns.lux;
 			Stuff.item_na = database_store_guns.na;
 			Stuff.store_name = "Panel_store_guns";
 		}
-		else if (text2 == "Panel_store_armor")
+		else if (store_object.name == "Panel_store_armor")
 		{
 			Stuff.item_lux = database_store_armor.lux;
 			Stuff.item_na = database_store_armor.na;
 			Stuff.selected_item = database_store_armor.selected_item;
 			Stuff.store_name = "Panel_store_armor";
 		}
-		else if (text2 == "Panel_store_equipment")
+		else if (store_object.name == "Panel_store_equipment")
 		{
 			Stuff.item_lux = database_store_equipment.lux;
 			Stuff.item_na = database_store_equipment.na;
@@ -393,8 +387,7 @@ public class buy_store_item_gold : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		var text = store_object.name;
-		if (text == "Panel_store_guns")
+		if (store_object.name == "Panel_store_guns")
 		{
 			if (!database_store_guns)
 				database_store_guns =
@@ -402,7 +395,7 @@ public class buy_store_item_gold : MonoBehaviour
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_guns/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
 						.GetComponent<DUU_store_database_guns>();
 		}
-		else if (text == "Panel_store_armor")
+		else if (store_object.name == "Panel_store_armor")
 		{
 			if (!database_store_armor)
 				database_store_armor =
@@ -410,7 +403,7 @@ public class buy_store_item_gold : MonoBehaviour
 						"UI_Root/Camera/Anchor/Window_Root/Panel_store_armor/UIPanel_store_window/Centered Item Highlight/slider_ray_shoot")
 						.GetComponent<DUU_store_database_armor>();
 		}
-		else if (text == "Panel_store_equipment")
+		else if (store_object.name == "Panel_store_equipment")
 		{
 			if (!database_store_equipment)
 				database_store_equipment =
