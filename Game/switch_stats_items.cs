@@ -29,11 +29,10 @@ public class switch_stats_items : MonoBehaviour
 
     public virtual void Update()
     {
-        var current_button = Stuff.current_button;
         // Handles one switch request, then clears the flag so it does nothing on later frames.
         if (Stuff.switched_button)
         {
-            if (current_button == "button_stats")
+            if (Stuff.current_button == "button_stats")
             {
                 stats_list.SetActiveRecursively(true);
                 achieve_list.SetActiveRecursively(false);
@@ -47,7 +46,7 @@ public class switch_stats_items : MonoBehaviour
                 Stuff.check_missions = true;
                 Stuff.switched_button = false;
             }
-            else if (current_button == "button_achievements")
+            else if (Stuff.current_button == "button_achievements")
             {
                 stats_list.SetActiveRecursively(false);
                 achieve_list.SetActiveRecursively(true);
@@ -58,7 +57,7 @@ public class switch_stats_items : MonoBehaviour
                 Stuff.check_missions = true;
                 Stuff.switched_button = false;
             }
-            else if (current_button == "button_missionlog")
+            else if (Stuff.current_button == "button_missionlog")
             {
                 // The mission log views hide both lists and show both tabs unselected.
                 stats_list.SetActiveRecursively(false);
@@ -70,7 +69,7 @@ public class switch_stats_items : MonoBehaviour
                 Stuff.check_missions = false;
                 Stuff.switched_button = false;
             }
-            else if (current_button == "button_missions_B")
+            else if (Stuff.current_button == "button_missions_B")
             {
                 stats_list.SetActiveRecursively(false);
                 achieve_list.SetActiveRecursively(false);
