@@ -113,7 +113,7 @@ public class Radio_Dispatcher : MonoBehaviour {
 		mission_complete_played = false;
 		// With enemy_win_points 100 the values are 50 and 80; dividing by 1.25 means 80%, not
 		// three quarters, and the result is truncated to an int.
-		defend_points_half = (int)(Stuff.enemy_win_points / 2);
+		defend_points_half = Stuff.enemy_win_points / 2;
 		defend_points_3quarter = (int)(Stuff.enemy_win_points / 1.25f);
 		time_15_said = false;
 		if(Stuff.mission_type == "WAVE"){
