@@ -56,18 +56,13 @@ public class mission_end_updater_ZO : UnityEngine.MonoBehaviour
         Evledex4Unity.Instance.plusLog("mission_end_updater_ZO.ShowStats");
         Evledex4Unity.Instance.ShowFullScreenAd("12");
         show2Or4Reward();
-		int total_xp;
-		int total_kills;
-		int total_headshots;
-		int total_boss_kills;
-		int total_melee_kills;
 		// Each stored count is decoded by undoing its own encoding, e.g. equip[55] = 65 gives (65
 		// - 48) / 17 = 1; it is re-encoded further down with the same constants.
-		total_xp = (Stuff.equip[1] / 3) - 1287;
-		total_kills = (Stuff.equip[55] - 48) / 17;
-		total_headshots = (Stuff.equip[56] - 19) / 23;
-		total_boss_kills = (Stuff.equip[57] - 63) / 37;
-		total_melee_kills = (Stuff.equip[54] - 93) / 12;
+		int total_xp = (Stuff.equip[1] / 3) - 1287;
+		int total_kills = (Stuff.equip[55] - 48) / 17;
+		int total_headshots = (Stuff.equip[56] - 19) / 23;
+		int total_boss_kills = (Stuff.equip[57] - 63) / 37;
+		int total_melee_kills = (Stuff.equip[54] - 93) / 12;
 		// A stored value below its offset would decode negative, so each count is clamped to zero
 		// before the level's totals are added.
 		if (total_xp < 0)
