@@ -11,7 +11,7 @@ public class loadbar_scale : UE.MonoBehaviour
 		tempVector.x = 5;
 		this.transform.localScale = tempVector;
 		// Linear easing over 5 seconds keeps the growth steady; x goes from 5 to 400.
-		iTween.ScaleTo(this.gameObject, iTween.Hash(new object[]{"scale", new UE.Vector3(400f, 30f, 1f), "time", 5, "easetype", iTween.EaseType.linear}));
+		iTween.ScaleTo(this.gameObject, iTween.Hash("scale", new UE.Vector3(400f, 30f, 1f), "time", 5, "easetype", iTween.EaseType.linear));
 	}
 	
 	public virtual void Main()
